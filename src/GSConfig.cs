@@ -66,34 +66,34 @@ public class GSConfig : MonoBehaviour {
 		if (LoadXML.ForMobile == true) 
 		{
 			
-			if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>= 1)
+			if(PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs)>= 1)
 			{
 			}	
-			if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>= 2)
+			if(PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs)>= 2)
 			{
 			}
-			if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>= 3)
+			if(PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs)>= 3)
 			{
 			}
-			if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>= 4)
+			if(PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs)>= 4)
 			{
 			}
-			if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>= 5)
+			if(PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs)>= 5)
 			{
 			}
-			if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>= 6)
+			if(PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs)>= 6)
 			{
 			}
-			if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>= 7)
+			if(PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs)>= 7)
 			{
 			}
-			if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>= 8)
+			if(PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs)>= 8)
 			{
 			}
-			if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>= 9)
+			if(PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs)>= 9)
 			{
 			}
-			if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>= 10)
+			if(PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs)>= 10)
 			{
 			}
 		}

@@ -229,43 +229,43 @@ public class LEVELSELECTION : MonoBehaviour
 		}
 		if (level1.GetScreenRect().Contains(position))
 		{
-			loadGame("level1");
+			loadGame("LEVEL1");
 		}
-		if (level2.GetScreenRect().Contains(position) && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 2)
+		if (level2.GetScreenRect().Contains(position) && PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 2)
 		{
-			loadGame("level2");
+			loadGame("LEVEL2");
 		}
-		if (level3.GetScreenRect().Contains(position) && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 3)
+		if (level3.GetScreenRect().Contains(position) && PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 3)
 		{
-			loadGame("level3");
+			loadGame("LEVEL3");
 		}
-		if (level4.GetScreenRect().Contains(position) && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 4)
+		if (level4.GetScreenRect().Contains(position) && PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 4)
 		{
-			loadGame("level4");
+			loadGame("LEVEL4");
 		}
-		if (level5.GetScreenRect().Contains(position) && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 5)
+		if (level5.GetScreenRect().Contains(position) && PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 5)
 		{
-			loadGame("level5");
+			loadGame("LEVEL5");
 		}
-		if (level6.GetScreenRect().Contains(position) && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 6)
+		if (level6.GetScreenRect().Contains(position) && PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 6)
 		{
-			loadGame("level6");
+			loadGame("LEVEL6");
 		}
-		if (level7.GetScreenRect().Contains(position) && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 7)
+		if (level7.GetScreenRect().Contains(position) && PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 7)
 		{
-			loadGame("level7");
+			loadGame("LEVEL7");
 		}
-		if (level8.GetScreenRect().Contains(position) && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 8)
+		if (level8.GetScreenRect().Contains(position) && PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 8)
 		{
-			loadGame("level8");
+			loadGame("LEVEL8");
 		}
-		if (level9.GetScreenRect().Contains(position) && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 9)
+		if (level9.GetScreenRect().Contains(position) && PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 9)
 		{
-			loadGame("level9");
+			loadGame("LEVEL9");
 		}
-		if (level10.GetScreenRect().Contains(position) && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 10)
+		if (level10.GetScreenRect().Contains(position) && PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 10)
 		{
-			loadGame("level10");
+			loadGame("LEVEL10");
 		}
 	}
 	private void loadGame(string levelName)
@@ -275,39 +275,39 @@ public class LEVELSELECTION : MonoBehaviour
 	}
 	private void checkLocks()
 	{
-		if (PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 2 && lock2.gameObject.activeInHierarchy == true)
+		if (PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 2 && lock2.gameObject.activeInHierarchy == true)
 		{
 			lock2.gameObject.SetActive(false);
 		}
-		if (PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 3 && lock3.gameObject.activeInHierarchy == true)
+		if (PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 3 && lock3.gameObject.activeInHierarchy == true)
 		{
 			lock3.gameObject.SetActive(false);
 		}
-		if (PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 4 && lock4.gameObject.activeInHierarchy == true)
+		if (PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 4 && lock4.gameObject.activeInHierarchy == true)
 		{
 			lock4.gameObject.SetActive(false);
 		}
-		if (PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 5 && lock5.gameObject.activeInHierarchy == true)
+		if (PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 5 && lock5.gameObject.activeInHierarchy == true)
 		{
 			lock5.gameObject.SetActive(false);
 		}
-		if (PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 6 && lock6.gameObject.activeInHierarchy == true)
+		if (PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 6 && lock6.gameObject.activeInHierarchy == true)
 		{
 			lock6.gameObject.SetActive(false);
 		}
-		if (PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 7 && lock7.gameObject.activeInHierarchy == true)
+		if (PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 7 && lock7.gameObject.activeInHierarchy == true)
 		{
 			lock7.gameObject.SetActive(false);
 		}
-		if (PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 8 && lock8.gameObject.activeInHierarchy == true)
+		if (PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 8 && lock8.gameObject.activeInHierarchy == true)
 		{
 			lock8.gameObject.SetActive(false);
 		}
-		if (PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 9 && lock9.gameObject.activeInHierarchy == true)
+		if (PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 9 && lock9.gameObject.activeInHierarchy == true)
 		{
 			lock9.gameObject.SetActive(false);
 		}
-		if (PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 10 && lock10.gameObject.activeInHierarchy == true)
+		if (PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 10 && lock10.gameObject.activeInHierarchy == true)
 		{
 			lock10.gameObject.SetActive(false);
 		}

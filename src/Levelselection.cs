@@ -113,48 +113,48 @@ public class Levelselection : MonoBehaviour
    	   	   		goToOtherLevel();
    	   	   	}
    	   	   
-   	   	  if(hit.transform.name=="Level2" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 2){
+   	   	  if(hit.transform.name=="Level2" && PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 2){
    	   	   		level2.transform.renderer.material.mainTexture = after;
    	   	   		selectedbike= "LEVEL2";
    	   	   goToOtherLevel();
    	   	   		
    	   	   		}
-   	   	   if(hit.transform.name=="Level3" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 3){
+   	   	   if(hit.transform.name=="Level3" && PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 3){
    	   	   		level3.transform.renderer.material.mainTexture = after;
    	   	   	   	selectedbike= "LEVEL3";
    	   	   	goToOtherLevel();
    	   	   	}
-   	   	   if(hit.transform.name=="Level4" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 4){
+   	   	   if(hit.transform.name=="Level4" && PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 4){
    	   	   			level4.transform.renderer.material.mainTexture = after;
    	   	   			selectedbike= "LEVEL4";
    	   	   			goToOtherLevel();
    	   	   			}
-   	   	   if(hit.transform.name=="Level5" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 5){
+   	   	   if(hit.transform.name=="Level5" && PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 5){
    	   	   			 level5.transform.renderer.material.mainTexture = after;
    	   	   			 selectedbike= "LEVEL5";
    	   	   			 goToOtherLevel();
    	   	   			 }
-   	   	   if(hit.transform.name=="Level6" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 6){
+   	   	   if(hit.transform.name=="Level6" && PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 6){
    	   	   			 level6.transform.renderer.material.mainTexture = after;
    	   	   			 selectedbike= "LEVEL6";
    	   	   goToOtherLevel();
    	   	   			 }
-   	   	   if(hit.transform.name=="Level7" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 7){
+   	   	   if(hit.transform.name=="Level7" && PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 7){
    	   	   			level7.transform.renderer.material.mainTexture = after;
    	   	   			selectedbike= "LEVEL7";
    	   								goToOtherLevel();
    	   	   			}
-   	   	   if(hit.transform.name=="Level8" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 8){
+   	   	   if(hit.transform.name=="Level8" && PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 8){
    	   	   			level8.transform.renderer.material.mainTexture = after;
    	   	   			 selectedbike= "LEVEL8";
    	   	  			 goToOtherLevel();
    	   	   		 }
-   	   	   if(hit.transform.name=="Level9" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 9){
+   	   	   if(hit.transform.name=="Level9" && PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 9){
    	   	   		level9.transform.renderer.material.mainTexture = after;
    	   	   		 selectedbike= "LEVEL9";
    	   	   		goToOtherLevel();
    	   	   		}
-   	   	   if(hit.transform.name=="Level10" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 10){
+   	   	   if(hit.transform.name=="Level10" && PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 10){
    	   	   		level10.transform.renderer.material.mainTexture = after;
    	   	   		 selectedbike = "LEVEL10";
    	   	   		 goToOtherLevel();
@@ -180,31 +180,31 @@ public void checkBikesLockStatus(){
 		GameObject lockTex4 = GameObject.Find("lock4");
 		GameObject lockTex5 = GameObject.Find("lock5");
 		
-		if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 2){
+		if(PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 2){
 			level2.transform.renderer.material.mainTexture = after;
 			
-			if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 3){
+			if(PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 3){
 				level3.transform.renderer.material.mainTexture = after;
 				
-				if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 4){
+				if(PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 4){
 					level4.transform.renderer.material.mainTexture = after;
 					
-					if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 5){
+					if(PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 5){
 						level5.transform.renderer.material.mainTexture = after;
 						
-						if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 6){
+						if(PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 6){
 							level6.transform.renderer.material.mainTexture = after;
 							
-							if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 7){
+							if(PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 7){
 							level7.transform.renderer.material.mainTexture = after;
 							
-							if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 8){
+							if(PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 8){
 							level8.transform.renderer.material.mainTexture = after;
 							
-							if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 9){
+							if(PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 9){
 							level9.transform.renderer.material.mainTexture = after;
 							
-							if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >= 10){
+							if(PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 10){
 							level10.transform.renderer.material.mainTexture = after;
 							
 							}}}}

@@ -119,6 +119,7 @@ public class Store : MonoBehaviour
 		iTween.MoveTo (achiev.gameObject, iTween.Hash ("y", _achpos.y, "time", 0.5, "delay", 1, "easetype", "easeOutQuint"));
 		iTween.MoveTo (brsh.gameObject, iTween.Hash ("y", _brshpos.y, "time", 0.5, "delay", 1, "easetype", "easeOutQuint"));
 		string key = "YOUR_STORE_PUBLIC_KEY";
+		checkLocks ();
 	}
 
 	// Update is called once per frame
@@ -182,18 +183,18 @@ public class Store : MonoBehaviour
 	void checkLocks ()
 	{
 	
-		if (PlayerPrefs.GetString (gameEnum.NoAds) == "true") {    
+		if (PlayerPrefs.GetString (GameEnums.NoAdsDone) == "true") {    
 			isnoads = true;
 			iTween.FadeTo (GameObject.Find ("noads").gameObject, iTween.Hash ("alpha", 0f, "time", 1.0f, "dealy", 0.01f, "easetype", "easeOutExpo"));       
 		}
 	
-		if (PlayerPrefs.GetInt (gameEnum.LevelsUnlocked) >= 10) {           
+		if (PlayerPrefs.GetInt (GameEnums.TotalUnlockedLevs) >= 10) {           
 			iTween.FadeTo (GameObject.Find ("trucks").gameObject, iTween.Hash ("alpha", 0f, "time", 1.0f, "dealy", 0.01f, "easetype", "easeOutExpo"));       
 			islevelsunlocked = true;
 		}
 		
 
-		if (PlayerPrefs.GetString (gameEnum.Truck2UnLocked) == "true" && PlayerPrefs.GetString (gameEnum.Truck3UnLocked) == "true" && PlayerPrefs.GetString (gameEnum.Truck4UnLocked) == "true" && PlayerPrefs.GetString (gameEnum.Truck5UnLocked) == "true") {                           
+		if (PlayerPrefs.GetString (GameEnums.Truck2unlocked) == "true" && PlayerPrefs.GetString (GameEnums.Truck3unlocked) == "true" && PlayerPrefs.GetString (GameEnums.Truck4unlocked) == "true" && PlayerPrefs.GetString (GameEnums.Truck5unlocked) == "true") {                           
 			iTween.FadeTo (GameObject.Find ("levels").gameObject, iTween.Hash ("alpha", 0f, "time", 1.0f, "dealy", 0.01f, "easetype", "easeOutExpo"));           
 			isbussunloak = true;        
 		}

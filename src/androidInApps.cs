@@ -44,30 +44,30 @@ public class AndroidInApps : MonoBehaviour
 	{
 		if(purchase.productId == "com.high.school.bus.simulator.noads")
 		{
-			PlayerPrefs.SetInt ("NoAdsBuy",1);
+			PlayerPrefs.SetString(GameEnums.NoAdsDone,"true");
 		}
 		
 		if(purchase.productId=="com.high.school.bus.simulator.unlockallbuses")
 		{
-			PlayerPrefs.SetString(gameEnum.Truck2UnLocked,"true");
-			PlayerPrefs.SetString(gameEnum.Truck3UnLocked,"true");
-			PlayerPrefs.SetString(gameEnum.Truck4UnLocked,"true");
-			PlayerPrefs.SetString(gameEnum.Truck5UnLocked,"true");
-			PlayerPrefs.SetString(gameEnum.Truck6UnLocked,"true");
+			PlayerPrefs.SetString(GameEnums.Truck2unlocked,"true");
+			PlayerPrefs.SetString(GameEnums.Truck3unlocked,"true");
+			PlayerPrefs.SetString(GameEnums.Truck4unlocked,"true");
+			PlayerPrefs.SetString(GameEnums.Truck5unlocked,"true");
+			PlayerPrefs.SetString(GameEnums.Truck6unlocked,"true");
 			
 		}
 		if(purchase.productId=="com.high.school.bus.simulator.unlocklevels")
 		{
-			PlayerPrefs.SetInt(gameEnum.LevelsUnlocked,15);	
+			PlayerPrefs.SetInt(GameEnums.TotalUnlockedLevs,15);	
 		}
 		if(purchase.productId=="com.high.school.bus.simulator.unlockbusesandleveles")
 		{
-			PlayerPrefs.SetInt(gameEnum.LevelsUnlocked,15);
-			PlayerPrefs.SetString(gameEnum.Truck2UnLocked,"true");
-			PlayerPrefs.SetString(gameEnum.Truck3UnLocked,"true");
-			PlayerPrefs.SetString(gameEnum.Truck4UnLocked,"true");
-			PlayerPrefs.SetString(gameEnum.Truck5UnLocked,"true");
-			PlayerPrefs.SetString(gameEnum.Truck6UnLocked,"true");
+			PlayerPrefs.SetInt(GameEnums.TotalUnlockedLevs,15);
+			PlayerPrefs.SetString(GameEnums.Truck2unlocked,"true");
+			PlayerPrefs.SetString(GameEnums.Truck3unlocked,"true");
+			PlayerPrefs.SetString(GameEnums.Truck4unlocked,"true");
+			PlayerPrefs.SetString(GameEnums.Truck5unlocked,"true");
+			PlayerPrefs.SetString(GameEnums.Truck6unlocked,"true");
 			
 			
 		}
@@ -107,31 +107,31 @@ public class AndroidInApps : MonoBehaviour
 		{
 			if(purchases1.productId == "com.high.school.bus.simulator.noads")
 			{
-				PlayerPrefs.SetInt ("NoAdsBuy",1);
+				PlayerPrefs.SetString(GameEnums.NoAdsDone,"true");
 			}
 			
 			if(purchases1.productId=="com.high.school.bus.simulator.unlockallbuses")
 			{
-				PlayerPrefs.SetString(gameEnum.Truck2UnLocked,"true");
-				PlayerPrefs.SetString(gameEnum.Truck3UnLocked,"true");
-				PlayerPrefs.SetString(gameEnum.Truck4UnLocked,"true");
-				PlayerPrefs.SetString(gameEnum.Truck5UnLocked,"true");
-				PlayerPrefs.SetString(gameEnum.Truck6UnLocked,"true");
+				PlayerPrefs.SetString(GameEnums.Truck2unlocked,"true");
+				PlayerPrefs.SetString(GameEnums.Truck3unlocked,"true");
+				PlayerPrefs.SetString(GameEnums.Truck4unlocked,"true");
+				PlayerPrefs.SetString(GameEnums.Truck5unlocked,"true");
+				PlayerPrefs.SetString(GameEnums.Truck6unlocked,"true");
 				
 			}
 			
 			if(purchases1.productId=="com.high.school.bus.simulator.unlocklevels")
 			{
-				PlayerPrefs.SetInt(gameEnum.LevelsUnlocked,15);	
+				PlayerPrefs.SetInt(GameEnums.TotalUnlockedLevs,15);	
 			}
 			if(purchases1.productId=="com.high.school.bus.simulator.unlockbusesandleveles")
 			{
-				PlayerPrefs.SetInt(gameEnum.LevelsUnlocked,15);
-				PlayerPrefs.SetString(gameEnum.Truck2UnLocked,"true");
-				PlayerPrefs.SetString(gameEnum.Truck3UnLocked,"true");
-				PlayerPrefs.SetString(gameEnum.Truck4UnLocked,"true");
-				PlayerPrefs.SetString(gameEnum.Truck5UnLocked,"true");
-				PlayerPrefs.SetString(gameEnum.Truck6UnLocked,"true");
+				PlayerPrefs.SetInt(GameEnums.TotalUnlockedLevs,15);
+				PlayerPrefs.SetString(GameEnums.Truck2unlocked,"true");
+				PlayerPrefs.SetString(GameEnums.Truck3unlocked,"true");
+				PlayerPrefs.SetString(GameEnums.Truck4unlocked,"true");
+				PlayerPrefs.SetString(GameEnums.Truck5unlocked,"true");
+				PlayerPrefs.SetString(GameEnums.Truck6unlocked,"true");
 				
 				
 			}

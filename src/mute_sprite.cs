@@ -9,6 +9,7 @@ public class mute_sprite : MonoBehaviour {
 	public Sprite sprite2 ;
 	public SpriteRenderer spriteRenderer ;
 	public static mute_sprite mee ;
+	public static bool mute1 { get { return PlayerPrefs.GetString("muteonabt") == "true"; } }
 	
 	// Use this for initialization
 	void Start () {

@@ -41,7 +41,7 @@ public class onbtnclick : MonoBehaviour {
 			Debug.Log("Buses Btn clicked");
 			// Each product string must match the identifier registered for in-app billing. This
 			// call only starts the purchase flow.
-			Prime31.GoogleIAB.purchaseProduct("com.high.school.bus.simulator.unlockbuses");
+			Prime31.GoogleIAB.purchaseProduct("com.high.school.bus.simulator.unlockallbuses");
 			
 		}
 		
@@ -54,7 +54,7 @@ public class onbtnclick : MonoBehaviour {
 		
 		if(gameObject.name=="All")		
 		{
-			Prime31.GoogleIAB.purchaseProduct("com.high.school.bus.simulator.unlockbusesandlevels");
+			Prime31.GoogleIAB.purchaseProduct("com.high.school.bus.simulator.unlockbusesandleveles");
 			Debug.Log("All Btn clicked");
 		}
 

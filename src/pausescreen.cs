@@ -75,7 +75,7 @@ public class pausescreen : MonoBehaviour
 			JControlledCar.started = false;
 			Application.LoadLevel(levelName);
 			Time.timeScale = 1;
-			if(!mute.mute1){
+			if(!mute_sprite.mute1){
 			AudioListener.volume = 1;}
 			else
 			{
@@ -89,7 +89,7 @@ public class pausescreen : MonoBehaviour
 			multitouch.controls.SetActive(true);
 			Time.timeScale = 1;
 			this.gameObject.SetActive(false);
-			if(!mute.mute1){
+			if(!mute_sprite.mute1){
 				AudioListener.volume = 1;}
 			else
 			{
@@ -107,7 +107,7 @@ public class pausescreen : MonoBehaviour
 		if (homeBtn.GetScreenRect().Contains(position)){
 			Time.timeScale = 1;
 			Application.LoadLevel("Menu");
-			if(!mute.mute1){
+			if(!mute_sprite.mute1){
 			AudioListener.volume = 1;}
 			else
 			{

@@ -93,7 +93,7 @@ public class selectedBikeData : MonoBehaviour
 				}
 				if(hit.transform.name == "truck3Col")
 				{
-					if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) > 3 || PlayerPrefs.GetString(gameEnum.Truck3UnLocked) == "true") 
+					if(PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) > 3 || PlayerPrefs.GetString(GameEnums.Truck3unlocked) == "true") 
 					{
 				 		selectedbike = "truck3" ;
 						goToOtherLevel();
@@ -101,7 +101,7 @@ public class selectedBikeData : MonoBehaviour
 				}
 				if(hit.transform.name == "truck4")
 				{
-					if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) > 5 || PlayerPrefs.GetString(gameEnum.Truck4UnLocked) == "true")
+					if(PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) > 5 || PlayerPrefs.GetString(GameEnums.Truck4unlocked) == "true")
 					{
 				 		selectedbike = "truck4" ;
 						goToOtherLevel();
@@ -109,7 +109,7 @@ public class selectedBikeData : MonoBehaviour
 				}
 				if(hit.transform.name == "truck5")
 				{
-					if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) > 7 || PlayerPrefs.GetString(gameEnum.Truck5UnLocked) == "true")
+					if(PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) > 7 || PlayerPrefs.GetString(GameEnums.Truck5unlocked) == "true")
 					{
 				   		selectedbike = "truck5" ;
 						goToOtherLevel();
@@ -271,28 +271,28 @@ public class selectedBikeData : MonoBehaviour
 		GameObject lockTex4 = GameObject.Find("lock4");
 		GameObject lockTex5 = GameObject.Find("lock5");
 
-	  	if(PlayerPrefs.GetString(gameEnum.Truck2UnLocked) == "true")
+	  	if(PlayerPrefs.GetString(GameEnums.Truck2unlocked) == "true")
 			{
 				if(lockTex2.gameObject.activeInHierarchy)
 				fbShareButton.SetActive(false);
 			}
-	  	if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) > 3 || PlayerPrefs.GetString(gameEnum.Truck3UnLocked) == "true")
+	  	if(PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) > 3 || PlayerPrefs.GetString(GameEnums.Truck3unlocked) == "true")
 			{
 				if(lockTex3.gameObject.activeInHierarchy)
 				lockTex3.gameObject.SetActive(false);
 			}
-		if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) > 5 || PlayerPrefs.GetString(gameEnum.Truck4UnLocked) == "true")
+		if(PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) > 5 || PlayerPrefs.GetString(GameEnums.Truck4unlocked) == "true")
 			{
 				if(lockTex4.gameObject.activeInHierarchy)
 				lockTex4.gameObject.SetActive(false);
 			}
-		if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) > 7 || PlayerPrefs.GetString(gameEnum.Truck5UnLocked) == "true")
+		if(PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) > 7 || PlayerPrefs.GetString(GameEnums.Truck5unlocked) == "true")
 			{
 				if(lockTex5.gameObject.activeInHierarchy)
 				lockTex5.gameObject.SetActive(false);
 			}
 		
-		print("Status" + gameEnum.Truck2UnLocked + gameEnum.Truck3UnLocked + gameEnum.Truck3UnLocked + gameEnum.Truck4UnLocked);
+		print("Status" + GameEnums.Truck2unlocked + GameEnums.Truck3unlocked + GameEnums.Truck3unlocked + GameEnums.Truck4unlocked);
 	 
 	}
 	
