@@ -131,7 +131,7 @@ public static class Scenes
 		Gui("vehicle", 0.05f, 0.2f, 2, 640, 554);
 		Gui("settingsTitle", 0.32f, 1.0f, 3, 384, 96);
 		Gui("home", 0.11f, 0.03f, 3, 128, 128);
-		Gui("mute", 0.365f, -0.3f, 3, 128, 128);
+		Gui("mute", 0.365f, -0.3f, 3, 128, 128).gameObject.AddComponent<MuteButton>();
 		Gui("mgames", 0.627f, 0.03f, 3, 128, 128);
 		Gui("gplus", 0.77f, 0.5f, 3, 128, 64);
 		Gui("setting", 0.86f, 0.5f, 3, 64, 64);
@@ -372,4 +372,10 @@ public static class Scenes
 		Gui("BG", 0, 0, 0, 1280, 720);
 		Button("home", 0.45f, 0.2f, 5, 128, 128);
 	}
+}
+
+// Stands for the settings scene's button event: a click on the mute button calls mute_sprite.ChangeTheDamnSprite.
+public class MuteButton : MonoBehaviour
+{
+	void OnMouseDown() { mute_sprite.mee.ChangeTheDamnSprite(); }
 }

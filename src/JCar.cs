@@ -19,7 +19,7 @@ public class JCar : MonoBehaviour
 {
 	public JWheelType wheelDrive = JWheelType.Back;
 	public WheelData[] wheels = new WheelData[0];
-	public float[] gearRatios = { 3.5f, 3.5f, 2.5f, 1.8f, 1.3f, 1.0f };
+	public float[] gearRatios = { -3.5f, 3.5f, 2.5f, 1.8f, 1.3f, 1.0f };
 	public float maxTorque = 40f;
 	public float maxSteerAngle = 30f;
 	public int CurrentGear = 1;

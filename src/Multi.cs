@@ -50,7 +50,7 @@ public class multi : MonoBehaviour
 									rotating = true;
 								}
 						}
-					else if (touch.phase == TouchPhase.Began && rotating)
+					else if (touch.phase == TouchPhase.Moved && rotating)
 					{
 						
 							Vector2 v = guiMouse - pivot;

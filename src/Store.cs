@@ -53,6 +53,7 @@ public class Store : MonoBehaviour
 		background = GameObject.Find ("BG").guiTexture;
 		background.pixelInset = new Rect (0, 0, Screen.width, Screen.height);
 		lvlcomtext = GameObject.Find ("lvltext").guiTexture;
+		buttoncalculations (lvlcomtext.gameObject.guiTexture.pixelInset.width, lvlcomtext.gameObject.guiTexture.pixelInset.height, 1280f, 480f);
 		lvlcomtext.pixelInset = new Rect (0, 0, Screen.width / ydashval, Screen.width / zval);
 		frame = GameObject.Find ("frame").guiTexture;
 		buttoncalculations (frame.gameObject.guiTexture.pixelInset.width, frame.gameObject.guiTexture.pixelInset.height, 1280f, 480f);

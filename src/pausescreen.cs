@@ -100,8 +100,15 @@ public class pausescreen : MonoBehaviour
 		
 			if (mGamesBtn.GetScreenRect().Contains(position) && !mgamesclicked){
 			JControlledCar.gamepause = false;
+			multitouch.controls.SetActive(true);
 			Time.timeScale = 1;
 			this.gameObject.SetActive(false);
+			if(!mute_sprite.mute1){
+				AudioListener.volume = 1;}
+			else
+			{
+				AudioListener.volume = 0;
+			}
 		}
 		
 		if (homeBtn.GetScreenRect().Contains(position)){

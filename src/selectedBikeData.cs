@@ -255,7 +255,7 @@ public class selectedBikeData : MonoBehaviour
 		if(Levelcomplete.cameFromLevelCompeter)//if has come from level coompeter, to sleect bike scene
 		{
 			Application.LoadLevel("LEVEL" + Levelcomplete.nextlevel);  //goes  to next level
-			cameFromLevelCompeter = false;
+			Levelcomplete.cameFromLevelCompeter = false;
 		}
 		else
 		{
