@@ -303,8 +303,6 @@ public static class Scenes
 		md.speed = 25;
 		JControlledCar car = truck.AddComponent<JControlledCar>();
 		car.wheels = wheels;
-		car.wheelDrive = JWheelType.Back;
-		car.maxTorque = 40;
 		car.camsymbol = new Texture2D(64, 64);
 		car.startBtn = new Texture2D(64, 64);
 		truck.AddComponent<moveCarNow>();

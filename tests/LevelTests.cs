@@ -19,36 +19,23 @@ public class LevelTests
 		selectedBikeData.selectedbike = null;
 		Levelcomplete.cameFromLevelCompeter = false;
 		SelectCar.clickCount = 0;
-		Play.Start(null);
-		EngineLoop.SceneBuilders[name] = () =>
+		Play.Scene(name, () =>
 		{
 			Scenes.Level();
 			foreach (string n in new[] { "start", "timerBG", "TruckLights", "helpPop", "instructionsPG", "pausescreen", "driver" })
 				kept[n] = GameObject.Find(n);
-		};
-		EngineLoop.LoadNow(name);
+		});
 	}
 
 	static GameObject K(string name) { return kept[name]; }
 	static JControlledCar Car { get { return Play.Find("truck").GetComponent<JControlledCar>(); } }
 	static WheelCollider W(int i) { return Car.wheels[i].col; }
 
-	static void Touch(float x, float y, TouchPhase phase)
-	{
-		Input.SetTouches(new Touch { fingerId = 0, position = new Vector2(x, y), phase = phase });
-		EngineLoop.Frame();
-	}
-
-	static void Near(Vector3 expected, Vector3 actual, float tolerance = 0.01f)
-	{
-		Assert.True(Vector3.Distance(expected, actual) < tolerance, "expected " + expected + ", got " + actual);
-	}
-
 	// Holds the steering wheel turned a quarter to the right.
 	static void HoldWheelRight()
 	{
-		Touch(209, 280, TouchPhase.Began);
-		Touch(330, 154, TouchPhase.Moved);
+		Play.Touch(209, 280, TouchPhase.Began);
+		Play.Touch(330, 154, TouchPhase.Moved);
 	}
 
 	[Fact]
@@ -96,7 +83,7 @@ public class LevelTests
 		Assert.Equal(-Mathf.Clamp(steerworking.wheelAngle, -100, 100) / 95 * 30, W(0).steerAngle, 3);
 		Assert.InRange(W(0).steerAngle, 25, 30);
 		Assert.Equal(0, W(2).steerAngle);
-		Touch(330, 154, TouchPhase.Ended);
+		Play.Touch(330, 154, TouchPhase.Ended);
 		Play.Do("key g 0.02", "key page up 0.02");
 		Assert.False(car.automatic);
 		Assert.Equal(2, car.CurrentGear);
@@ -136,11 +123,11 @@ public class LevelTests
 		Level("LEVEL1");
 		Play.Do("wait 0.1", "click start", "touch 640 154 760 154 0.1");
 		Assert.Equal(0, steerworking.wheelAngle);
-		Touch(240, 270, TouchPhase.Began);
+		Play.Touch(240, 270, TouchPhase.Began);
 		for (int a = 45; a <= 705; a += 30)
-			Touch(209.2f + 120 * System.MathF.Sin(a * Mathf.Deg2Rad), 154.2f + 120 * System.MathF.Cos(a * Mathf.Deg2Rad), TouchPhase.Moved);
+			Play.Touch(209.2f + 120 * System.MathF.Sin(a * Mathf.Deg2Rad), 154.2f + 120 * System.MathF.Cos(a * Mathf.Deg2Rad), TouchPhase.Moved);
 		Assert.Equal(-400, steerworking.wheelAngle);
-		Touch(240, 270, TouchPhase.Ended);
+		Play.Touch(240, 270, TouchPhase.Ended);
 		Play.Do("wait 1");
 		Assert.InRange(steerworking.wheelAngle, -185, -175);
 		Play.Do("wait 1");
@@ -234,7 +221,7 @@ public class LevelTests
 		Level("LEVEL6");
 		selectedBikeData.selectedbike = "truck3";
 		Play.Do("wait 0.1");
-		Near(new Vector3(200, 300, 0), Play.Find("truck3(Clone)").transform.position);
+		Play.Near(new Vector3(200, 300, 0), Play.Find("truck3(Clone)").transform.position);
 		Assert.Empty(EngineLoop.Labels);
 		Play.Do("click start");
 		Assert.Contains("02:10", EngineLoop.Labels);
@@ -252,11 +239,11 @@ public class LevelTests
 		}
 		Assert.Contains("02:04", EngineLoop.Labels);
 		Play.Do("wait 0.1");
-		Near(Play.Find("Driverposition").transform.position, cam.position);
+		Play.Near(Play.Find("Driverposition").transform.position, cam.position);
 		Assert.True(driver.activeSelf);
 		JControlledCar.camview = 1;
 		Play.Do("wait 4");
-		Near(new Vector3(200, 420, -60), cam.position, 0.5f);
+		Play.Near(new Vector3(200, 420, -60), cam.position, 0.5f);
 		Assert.False(driver.activeSelf);
 	}
 
@@ -347,8 +334,8 @@ public class LevelTests
 		Level("LEVEL1");
 		Play.Do("wait 0.1", "click start", "move obstacle 180 264 28");
 		Transform mesh0 = Play.Find("wheelmesh0").transform;
-		Near(new Vector3(180, 289, 28), mesh0.position);
-		Near(new Vector3(220, 286, 28), Play.Find("wheelmesh1").transform.position);
+		Play.Near(new Vector3(180, 289, 28), mesh0.position);
+		Play.Near(new Vector3(220, 286, 28), Play.Find("wheelmesh1").transform.position);
 		HoldWheelRight();
 		W(0).rpm = 25;
 		Play.Do("wait 0.2");

@@ -7,14 +7,6 @@ using Xunit;
 // Small helpers for the menu, selection and store tests.
 static class Ui
 {
-	// A fresh world; prefs and screen set before the scene loads, as saved from an earlier session.
-	public static void Load(string scene, Action before)
-	{
-		Play.Start(null);
-		before();
-		EngineLoop.LoadNow(scene);
-	}
-
 	public static GUITexture G(string name) { return Play.Find(name).GetComponent<GUITexture>(); }
 
 	public static object Call(object o, string method, params object[] args)
@@ -48,7 +40,7 @@ public class MenuTests
 	[Fact]
 	public void J1_MenuOpens_SizesGuiTweensAndWritesMissingDefaults()
 	{
-		Ui.Load("Menu", () => { Screen.SetResolution(1920, 1080, true); PlayerPrefs.SetInt(GameEnums.Score, 42); });
+		Play.Start("Menu", () => { Screen.SetResolution(1920, 1080, true); PlayerPrefs.SetInt(GameEnums.Score, 42); });
 		Play.Do("wait 0.02");
 		Ui.Size(Ui.G("MenuBg"), 1920, 1080);
 		Ui.Size(Ui.G("Title"), 768, 192);
@@ -153,7 +145,7 @@ public class MenuTests
 	[Fact]
 	public void J6_Splash_StretchedThenGoneInMenu()
 	{
-		Ui.Load("Menu", () => Screen.SetResolution(1920, 1080, true));
+		Play.Start("Menu", () => Screen.SetResolution(1920, 1080, true));
 		GUITexture splash = Ui.G("SplasLoading");
 		Play.Do("wait 0.02");
 		Ui.Size(splash, 1920, 1080);
@@ -163,7 +155,7 @@ public class MenuTests
 	[Fact]
 	public void J7_Settings_SizedTweenedAndHomeGoesToMenu()
 	{
-		Ui.Load("Menu", () => Screen.SetResolution(1920, 1080, true));
+		Play.Start("Menu", () => Screen.SetResolution(1920, 1080, true));
 		Play.Do("wait 2.5", "click SettingsBtn", "wait 2.5");
 		Assert.Equal("settingsnew", Application.loadedLevelName);
 		Ui.Size(Ui.G("frame"), 1600, 900);
@@ -178,7 +170,7 @@ public class MenuTests
 	[Fact]
 	public void J8_Mute_SpriteFlipsSavedAndVolumeFollows()
 	{
-		Ui.Load("settingsnew", () => PlayerPrefs.SetString("muteonabt", "true"));
+		Play.Start("settingsnew", () => PlayerPrefs.SetString("muteonabt", "true"));
 		Play.Do("wait 0.1");
 		mute_sprite m = Play.Find("muteSprite").GetComponent<mute_sprite>();
 		Assert.Equal(0, AudioListener.volume);
@@ -202,7 +194,7 @@ public class MenuTests
 		foreach (string b in new[] { "close true", "retry true", "home true", "retry false", "home false" })
 		{
 			string[] c = b.Split(' ');
-			Ui.Load("LEVEL2", () => PlayerPrefs.SetString("muteonabt", c[1]));
+			Play.Start("LEVEL2", () => PlayerPrefs.SetString("muteonabt", c[1]));
 			Play.Do("wait 0.1", "click start", "click pause", "click " + c[0]);
 			Assert.Equal(1, Time.timeScale);
 			Assert.Equal((b, c[1] == "true" ? 0f : 1f), (b, AudioListener.volume));
@@ -223,7 +215,7 @@ public class MenuTests
 	public void J17_GameServices_SignInSetsFlagAndAchievementsCheckRuns()
 	{
 		GSConfig.isSignG = false;
-		Ui.Load("Menu", () => PlayerPrefs.SetInt(GameEnums.TotalUnlockedLevs, 4));
+		Play.Start("Menu", () => PlayerPrefs.SetInt(GameEnums.TotalUnlockedLevs, 4));
 		Play.Do("wait 0.1");
 		Ui.Call(Play.Find("MenuScripts").GetComponent<GSConfig>(), "authenticationSucceededEvent", "player");
 		Assert.True(GSConfig.isSignG);

@@ -7,14 +7,6 @@ using Xunit;
 
 public class OlderScriptsTests
 {
-	// Loads a scene made by build, so Awake runs after the fields are set, as in a scene load.
-	static void Scene(string name, Action build)
-	{
-		Play.Start(null);
-		EngineLoop.SceneBuilders[name] = build;
-		EngineLoop.LoadNow(name);
-	}
-
 	static void Press(float x, float y, bool held)
 	{
 		Input.SetMouse(new Vector3(x, y, 0), held);
@@ -30,23 +22,12 @@ public class OlderScriptsTests
 		EngineLoop.Frame();
 	}
 
-	static void Touch(float x, float y, TouchPhase phase)
-	{
-		Input.SetTouches(new Touch { fingerId = 0, position = new Vector2(x, y), phase = phase });
-		EngineLoop.Frame();
-	}
-
-	static void Near(Vector3 expected, Vector3 actual)
-	{
-		Assert.True(Vector3.Distance(expected, actual) < 0.01f, "expected " + expected + ", got " + actual);
-	}
-
 	[Fact]
 	public void J31_Player_TorquesGearsCameraPauseAndEnds()
 	{
 		player p = null;
 		WheelCollider[] w = new WheelCollider[4];
-		Action load = () => Scene("LEVEL11", () =>
+		Action load = () => Play.Scene("LEVEL11", () =>
 		{
 			Scenes.MainCamera();
 			Scenes.Gui("pause", 0.9f, 0.85f, 5, 80, 80);
@@ -134,8 +115,8 @@ public class OlderScriptsTests
 		}
 		Assert.Equal(3, body.angularDrag);
 		Play.Do("move bike 300 80 0");
-		Near(new Vector3(300, 79.9f, 10), m.WFmesh.position);
-		Near(new Vector3(300, 79.9f, -10), m.WRmesh.position);
+		Play.Near(new Vector3(300, 79.9f, 10), m.WFmesh.position);
+		Play.Near(new Vector3(300, 79.9f, -10), m.WRmesh.position);
 	}
 
 	[Fact]
@@ -148,11 +129,11 @@ public class OlderScriptsTests
 		s.player = target.transform;
 		s.relCameraPos = new Vector3(5, 16, 45);
 		Play.Do("wait 8");
-		Near(new Vector3(105, 16, 45), cam.position);
+		Play.Near(new Vector3(105, 16, 45), cam.position);
 		Assert.Contains("00:07", EngineLoop.Labels);
 		Play.Do("move player 300 0 0", "wait 2");
-		Near(new Vector3(305, 16, 45), cam.position);
-		Near((target.transform.position - cam.position).normalized, cam.forward);
+		Play.Near(new Vector3(305, 16, 45), cam.position);
+		Play.Near((target.transform.position - cam.position).normalized, cam.forward);
 	}
 
 	[Fact]
@@ -204,17 +185,17 @@ public class OlderScriptsTests
 		Play.Do("touch 500 100");
 		Assert.True(multi.isbrak);
 		float rest = multi.angle;
-		Touch(200, 520, TouchPhase.Began);
-		Touch(280, 600, TouchPhase.Moved);
+		Play.Touch(200, 520, TouchPhase.Began);
+		Play.Touch(280, 600, TouchPhase.Moved);
 		Assert.NotEqual(rest, multi.angle);
-		Touch(280, 600, TouchPhase.Ended);
+		Play.Touch(280, 600, TouchPhase.Ended);
 	}
 
 	[Fact]
 	public void J36_Swipe_MovesGearByDirection()
 	{
 		GUITexture gear = null;
-		Scene("swipe", () =>
+		Play.Scene("swipe", () =>
 		{
 			Scenes.MainCamera();
 			gear = Scenes.Gui("gear", 0.9f, 0.9f, 1, 64, 64);
@@ -243,7 +224,7 @@ public class OlderScriptsTests
 		Scenes.Box("truck", 900, 300, 5, 50, 50, 10);
 		Scenes.Box("base", 600, 100, 5, 50, 50, 10);
 		Mouse(300, 300, 500, 200);
-		Near(new Vector3(500, 200, 5), cube.transform.position);
+		Play.Near(new Vector3(500, 200, 5), cube.transform.position);
 		float[] x = { 500, 600, 900, 600, 600 }, y = { 200, 300, 300, 300, 100 };
 		for (int i = 1; i < 5; i++)
 		{

@@ -42,10 +42,7 @@ public class SelectionTests
 
 	static void Build(string scene, Action build, int levels = 1)
 	{
-		Play.Start(null);
-		PlayerPrefs.SetInt(GameEnums.TotalUnlockedLevs, levels);
-		EngineLoop.SceneBuilders[scene] = build;
-		EngineLoop.LoadNow(scene);
+		Play.Scene(scene, () => { PlayerPrefs.SetInt(GameEnums.TotalUnlockedLevs, levels); build(); });
 	}
 
 	[Fact]
@@ -81,7 +78,7 @@ public class SelectionTests
 		SelectCar.clickCount = 0;
 		selectedBikeData.selectedbike = null;
 		Levelcomplete.cameFromLevelCompeter = false;
-		Ui.Load("TruckSelection", () =>
+		Play.Start("TruckSelection", () =>
 		{
 			PlayerPrefs.SetInt(GameEnums.TotalUnlockedLevs, levels);
 			if (bought != null) PlayerPrefs.SetString(bought, "true");
@@ -131,11 +128,11 @@ public class SelectionTests
 		}
 		foreach (int levels in new[] { 3, 4, 5, 6, 7, 8 })
 		{
-			Ui.Load("TruckSelection", () => PlayerPrefs.SetInt(GameEnums.TotalUnlockedLevs, levels));
+			Play.Start("TruckSelection", () => PlayerPrefs.SetInt(GameEnums.TotalUnlockedLevs, levels));
 			Play.Do("wait 0.02");
 			Assert.Equal(new[] { levels <= 3, levels <= 5, levels <= 7 }, new[] { "lock3", "lock4", "lock5" }.Select(n => Play.Find(n) != null));
 		}
-		Ui.Load("TruckSelection", () => PlayerPrefs.SetString(GameEnums.Truck2unlocked, "true"));
+		Play.Start("TruckSelection", () => PlayerPrefs.SetString(GameEnums.Truck2unlocked, "true"));
 		Play.Do("wait 0.02");
 		Assert.Null(Play.Find("fbshare"));
 	}
@@ -144,7 +141,7 @@ public class SelectionTests
 	public void J12_LevelChoice_UnlockedShownAndLoads()
 	{
 		Levelselection.cameFromLevelCompeter = false;
-		Ui.Load("world1", () => PlayerPrefs.SetInt(GameEnums.TotalUnlockedLevs, 3));
+		Play.Start("world1", () => PlayerPrefs.SetInt(GameEnums.TotalUnlockedLevs, 3));
 		Play.Do("wait 0.02");
 		for (int i = 1; i <= 10; i++)
 			Assert.Equal(i <= 3 ? "unlock" : "lock", Play.Find("Level" + i).renderer.material.mainTexture.name);
@@ -158,12 +155,12 @@ public class SelectionTests
 	{
 		Levelselection.cameFromLevelCompeter = false;
 		Loading.levelName = "";
-		Ui.Load("world1", () => PlayerPrefs.SetInt(GameEnums.TotalUnlockedLevs, 3));
+		Play.Start("world1", () => PlayerPrefs.SetInt(GameEnums.TotalUnlockedLevs, 3));
 		Play.Do("wait 0.02", "click Level4", "click Level10");
 		Assert.Equal("world1", Application.loadedLevelName);
 		Assert.Equal("lock", Play.Find("Level4").renderer.material.mainTexture.name);
 		Assert.Equal("", Loading.levelName);
-		Ui.Load("world1", () => PlayerPrefs.SetInt(GameEnums.TotalUnlockedLevs, 10));
+		Play.Start("world1", () => PlayerPrefs.SetInt(GameEnums.TotalUnlockedLevs, 10));
 		Play.Do("wait 0.02");
 		Assert.Equal("unlock", Play.Find("Level10").renderer.material.mainTexture.name);
 		Play.Do("click Level10");

@@ -26,7 +26,7 @@ public class StoreTests
 	[Fact]
 	public void J14_Store_SizedTweenedOwnedFadedHomeToMenu()
 	{
-		Ui.Load("Store", () => { Screen.SetResolution(1920, 1080, true); PlayerPrefs.SetString(GameEnums.NoAdsDone, "true"); });
+		Play.Start("Store", () => { Screen.SetResolution(1920, 1080, true); PlayerPrefs.SetString(GameEnums.NoAdsDone, "true"); });
 		Play.Do("wait 2.5");
 		Ui.Size(Ui.G("frame"), 1280, 1080 / 1.1f);
 		Ui.Size(Ui.G("Noads"), 384, 192);
