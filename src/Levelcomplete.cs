@@ -1,7 +1,8 @@
 /*
  * Script of the levelcomplete scene. Start unlocks the level after the one just finished and checks
- * the achievements; a click on the next button goes back to the bus choice, which then loads that
- * level because cameFromLevelCompeter is set.
+ * the achievements; a click on the next button clears the level's started flag and goes back to the
+ * bus choice, which then loads that level because cameFromLevelCompeter is set, or, after the last
+ * level (LEVEL10), the level choice.
  */
 using UnityEngine;
 
@@ -24,7 +25,8 @@ public class Levelcomplete : MonoBehaviour {
 	void Update () {
 		if(Input.GetMouseButtonDown(0) && next.GetScreenRect().Contains(Input.mousePosition))
 		{
-			cameFromLevelCompeter = true;
+			cameFromLevelCompeter = nextlevel <= 10;
+			JControlledCar.started = false;
 			Application.LoadLevel("TruckSelection");
 		}
 	}

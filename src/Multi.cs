@@ -53,6 +53,8 @@ public class multi : MonoBehaviour
 					else if (touch.phase == TouchPhase.Moved && rotating)
 					{
 						
+							guiMouse = touch.position;
+							guiMouse.y = Screen.height - guiMouse.y;
 							Vector2 v = guiMouse - pivot;
 							angle = (Mathf.Atan2(v.y, v.x) - initialMouseAngle) * Mathf.Rad2Deg;
 							
@@ -90,7 +92,7 @@ public class multi : MonoBehaviour
                 RaycastHit hit;
                 Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
                
-                if (Physics.Raycast(ray, out hit) && GameObject.Find("Drive"))
+                if (Physics.Raycast(ray, out hit) && hit.collider.name == "Drive")
                 {
                    if (Input.GetTouch(i).phase == TouchPhase.Began)
                     {

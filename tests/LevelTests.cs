@@ -180,6 +180,26 @@ public class LevelTests
 		Assert.Equal("TruckSelection", Application.loadedLevelName);
 		Play.Do("click truck1");
 		Assert.Equal("LEVEL4", Application.loadedLevelName);
+		Play.Do("wait 1");
+		Assert.False(JControlledCar.started);
+		Assert.Empty(EngineLoop.Labels);
+		Assert.NotNull(Play.Find("start"));
+	}
+
+	[Fact]
+	public void LevelComplete_KeepsHigherUnlockedCountAndLastLevelLeadsToLevelChoice()
+	{
+		Play.Start(null, () => PlayerPrefs.SetInt(GameEnums.TotalUnlockedLevs, 6));
+		SelectCar.clickCount = 0;
+		JControlledCar.currentlevel = 3;
+		EngineLoop.LoadNow("levelcomplete");
+		Assert.Equal(6, PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs));
+		JControlledCar.currentlevel = 10;
+		EngineLoop.LoadNow("levelcomplete");
+		Play.Do("click next", "click truck1");
+		Assert.Equal("Loading", Application.loadedLevelName);
+		Play.Do("wait 2");
+		Assert.Equal("world1", Application.loadedLevelName);
 	}
 
 	[Fact]

@@ -184,11 +184,16 @@ public class OlderScriptsTests
 		Assert.False(multi.isrev);
 		Play.Do("touch 500 100");
 		Assert.True(multi.isbrak);
+		Assert.False(multi.isacc);
+		// The pivot is the GUI origin: the finger starts at 45 degrees from it, then moves to
+		// 33.69 degrees (right) and to 63.43 degrees (left); the wheel turns by the difference.
 		float rest = multi.angle;
 		Play.Touch(200, 520, TouchPhase.Began);
-		Play.Touch(280, 600, TouchPhase.Moved);
-		Assert.NotEqual(rest, multi.angle);
-		Play.Touch(280, 600, TouchPhase.Ended);
+		Play.Touch(300, 520, TouchPhase.Moved);
+		Assert.Equal(rest - 11.31f, multi.angle, 0.01f);
+		Play.Touch(100, 520, TouchPhase.Moved);
+		Assert.Equal(rest + 18.43f, multi.angle, 0.01f);
+		Play.Touch(100, 520, TouchPhase.Ended);
 	}
 
 	[Fact]
