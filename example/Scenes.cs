@@ -57,11 +57,10 @@ public static class Scenes
 		return go;
 	}
 
-	/// <summary>A GUITexture button with a collider and onbtnclick (routes the click by its name).</summary>
+	/// <summary>A GUITexture button with onbtnclick (routes the click by its name).</summary>
 	public static GameObject Button(string name, float x, float y, float z, float w, float h)
 	{
 		GameObject go = Gui(name, x, y, z, w, h).gameObject;
-		go.AddComponent<BoxCollider>();
 		go.AddComponent<onbtnclick>();
 		return go;
 	}
@@ -238,7 +237,6 @@ public static class Scenes
 		GameObject wheel = Obj("steeringwheel", 0, 0, 0, controls);
 		GUITexture gearset = Gui("gearset", 0.7f, 0.05f, 5, 106, 320, controls);
 		GameObject gear = Obj("gear", 0.7f, 0.05f, 4, controls);
-		gearset.gameObject.AddComponent<BoxCollider>();
 
 		// The road: pickup stop, school, obstacle and traffic triggers.
 		Box("Pickup", 500, 300, 0, 40, 40, 40, true);

@@ -18,7 +18,7 @@ public class WheelData
 public class JCar : MonoBehaviour
 {
 	public JWheelType wheelDrive = JWheelType.Back;
-	public WheelData[] wheels = new WheelData[0];
+	public WheelData[] wheels;
 	public float[] gearRatios = { -3.5f, 3.5f, 2.5f, 1.8f, 1.3f, 1.0f };
 	public float maxTorque = 40f;
 	public float maxSteerAngle = 30f;
@@ -38,7 +38,7 @@ public class JCar : MonoBehaviour
 					driven++;
 				}
 			}
-			return driven == 0 ? 0 : Mathf.Abs(rpm / driven * gearRatios[CurrentGear]);
+			return Mathf.Abs(rpm / driven * gearRatios[CurrentGear]);
 		}
 	}
 

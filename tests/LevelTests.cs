@@ -317,14 +317,15 @@ public class LevelTests
 	public void PauseButtons_RestoreVolumeFromMuteSetting()
 	{
 		foreach (string muted in new[] { "true", "false" })
-			foreach (string button in new[] { "close", "retry", "home" })
+			foreach (string button in new[] { "close", "mgames", "retry", "home" })
 			{
 				Level("LEVEL1");
 				PlayerPrefs.SetString("muteonabt", muted);
 				Play.Do("wait 0.1", "click start", "click pause");
 				Assert.Equal(0, AudioListener.volume);
 				Play.Do("click " + button);
-				Assert.Equal(muted == "true" ? 0 : 1, AudioListener.volume);
+				Assert.Equal(1, Time.timeScale);
+				Assert.Equal((button, muted == "true" ? 0f : 1f), (button, AudioListener.volume));
 			}
 	}
 

@@ -187,20 +187,6 @@ public class MenuTests
 		Assert.Equal(1, AudioListener.volume);
 	}
 
-	// Pause screen: every button restores the saved mute choice (unmuted close is in J8).
-	[Fact]
-	public void PauseScreen_EveryButtonRestoresVolumeFromMuteSetting()
-	{
-		foreach (string b in new[] { "close true", "retry true", "home true", "retry false", "home false" })
-		{
-			string[] c = b.Split(' ');
-			Play.Start("LEVEL2", () => PlayerPrefs.SetString("muteonabt", c[1]));
-			Play.Do("wait 0.1", "click start", "click pause", "click " + c[0]);
-			Assert.Equal(1, Time.timeScale);
-			Assert.Equal((b, c[1] == "true" ? 0f : 1f), (b, AudioListener.volume));
-		}
-	}
-
 	[Fact]
 	public void J16_AdsStart_InitializedOnceWithAndroidId()
 	{

@@ -41,6 +41,18 @@ public class StoreTests
 		Assert.Equal("Menu", Application.loadedLevelName);
 	}
 
+	// checkLocks fades the "trucks" item from 10 unlocked levels on.
+	[Fact]
+	public void Store_TrucksItemFadesFromTenUnlockedLevels()
+	{
+		foreach (int levels in new[] { 9, 10 })
+		{
+			Play.Start("Store", () => PlayerPrefs.SetInt(GameEnums.TotalUnlockedLevs, levels));
+			Play.Do("wait 2.5");
+			Assert.Equal((levels, levels >= 10 ? 0 : 0.5f), (levels, Ui.G("trucks").color.a));
+		}
+	}
+
 	[Fact]
 	public void J15_InAppPurchases_InventoryAskedOwnedSkuUnlocks()
 	{

@@ -119,7 +119,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Vector3 point { get; internal set; }
-		public float distance { get; internal set; }
 		public Collider collider { get; internal set; }
 		public Transform transform { get { return collider == null ? null : collider.transform; } }
 	}
@@ -175,7 +174,7 @@ namespace UnityEngine
 					continue;
 				best = near;
 				found = true;
-				hitInfo = new RaycastHit { point = origin + d * near, distance = near, collider = col };
+				hitInfo = new RaycastHit { point = origin + d * near, collider = col };
 			}
 			return found;
 		}
@@ -208,7 +207,7 @@ namespace UnityEngine
 		public Sprite sprite;
 	}
 
-	public enum WrapMode { Default = 0, Loop = 2 }
+	public enum WrapMode { Loop = 2 }
 
 	public class AnimationClip : Object { }
 

@@ -8,7 +8,7 @@ namespace UnityEngine
 {
 	public enum KeyCode
 	{
-		None, A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
+		A, D, G, S, T, W,
 		UpArrow, DownArrow, RightArrow, LeftArrow, PageUp, PageDown
 	}
 
@@ -35,7 +35,6 @@ namespace UnityEngine
 		public static bool GetMouseButtonUp(int button) { return button == 0 && !held && wasHeld; }
 
 		public static bool GetKey(KeyCode key) { return keys.Contains(key); }
-		public static bool GetKey(string name) { return keys.Contains(Code(name)); }
 
 		public static bool GetKeyDown(string name)
 		{

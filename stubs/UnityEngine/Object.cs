@@ -8,7 +8,7 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-	public enum HideFlags { None, HideAndDontSave }
+	public enum HideFlags { HideAndDontSave }
 
 	public class Object
 	{
@@ -67,8 +67,6 @@ namespace UnityEngine
 				return;
 			if (obj is GameObject go)
 				go.Kill();
-			else if (obj is Component c)
-				c.Kill();
 			else
 				obj.destroyed = true;
 		}
@@ -82,16 +80,9 @@ namespace UnityEngine
 		{
 			if (original == null)
 				throw new ArgumentException("The Object you want to instantiate is null.");
-			if (original is GameObject go)
-			{
-				GameObject copy = go.Clone(null);
-				copy.name = go.name + "(Clone)";
-				copy.WakeTree();
-				return copy;
-			}
-			Object clone = (Object)original.MemberwiseClone();
-			clone.name = original.name + "(Clone)";
-			return clone;
+			GameObject copy = ((GameObject)original).Clone();
+			copy.name = original.name + "(Clone)";
+			return copy;
 		}
 	}
 
@@ -188,8 +179,6 @@ namespace UnityEngine
 						v = "";
 					else if (ft.IsArray)
 						v = Array.CreateInstance(ft.GetElementType(), 0);
-					else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))
-						v = Activator.CreateInstance(ft);
 					else if (ft.IsClass && !ft.IsGenericType && ft.IsDefined(typeof(SerializableAttribute), false) && !typeof(Object).IsAssignableFrom(ft)
 						&& !(ft.Namespace ?? "").StartsWith("System") && ft.GetConstructor(Type.EmptyTypes) != null && depth < 7)
 					{
@@ -217,11 +206,6 @@ namespace UnityEngine
 		internal List<MonoBehaviour> Behaviours()
 		{
 			return components.OfType<MonoBehaviour>().ToList();
-		}
-
-		public void SendMessage(string methodName)
-		{
-			Send(methodName);
 		}
 
 		internal void Send(string message, params object[] args)
@@ -274,15 +258,6 @@ namespace UnityEngine
 					b.Wake();
 		}
 
-		internal void WakeTree()
-		{
-			List<GameObject> tree = new List<GameObject>();
-			Collect(tree);
-			foreach (GameObject g in tree)
-				if (g.activeInHierarchy)
-					g.Activated();
-		}
-
 		internal void Kill()
 		{
 			Change(this, () => destroyed = true);
@@ -299,19 +274,13 @@ namespace UnityEngine
 				transform.parent.children.Remove(transform);
 		}
 
-		internal GameObject Clone(Transform parent)
+		internal GameObject Clone()
 		{
 			GameObject copy = new GameObject(name) { tag = tag, selfActive = selfActive };
 			Transform t = copy.transform;
-			t.SetParentRaw(parent);
 			t.localPosition = transform.localPosition;
 			t.localRotation = transform.localRotation;
 			t.localScale = transform.localScale;
-			foreach (Component c in components)
-				if (c != transform)
-					copy.components.Add(c.CloneTo(copy));
-			foreach (Transform child in transform.children)
-				child.gameObject.Clone(t);
 			return copy;
 		}
 	}
@@ -320,7 +289,6 @@ namespace UnityEngine
 	{
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 
 		public override string name
 		{
@@ -334,27 +302,10 @@ namespace UnityEngine
 		}
 
 		public GUITexture guiTexture { get { return gameObject.guiTexture; } }
-		public Collider collider { get { return gameObject.collider; } }
 		public Renderer renderer { get { return gameObject.renderer; } }
 		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
 		public Animation animation { get { return gameObject.animation; } }
-		public AudioSource audio { get { return gameObject.audio; } }
 		public Camera camera { get { return gameObject.camera; } }
-
-		internal virtual Component CloneTo(GameObject owner)
-		{
-			Component c = (Component)MemberwiseClone();
-			c.gameObject = owner;
-			return c;
-		}
-
-		internal void Kill()
-		{
-			if (this is MonoBehaviour b && gameObject.activeInHierarchy)
-				b.Disabled();
-			destroyed = true;
-			gameObject.components.Remove(this);
-		}
 	}
 
 	public class Behaviour : Component
@@ -410,13 +361,6 @@ namespace UnityEngine
 			foreach (Coroutine c in EngineLoop.coroutines)
 				if (c.owner == (object)this)
 					c.done = true;
-		}
-
-		internal override Component CloneTo(GameObject owner)
-		{
-			MonoBehaviour b = (MonoBehaviour)base.CloneTo(owner);
-			b.awoken = b.started = false;
-			return b;
 		}
 	}
 
