@@ -24,7 +24,7 @@ public class Drag : MonoBehaviour {
 		
 		// Stores the object's screen position; its z is the depth OnMouseDrag reuses.
 		point = Camera.main.WorldToScreenPoint(gameObject.transform.position);
-         offsetval = gameObject.transform.position - Camera.main.WorldToScreenPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, point.z));
+         offsetval = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, point.z));
 	}
 		
 	
@@ -33,7 +33,7 @@ public class Drag : MonoBehaviour {
 		// ScreenToWorldPoint maps the pointer onto that plane.
 		Vector3 cur = new Vector3(Input.mousePosition.x,Input.mousePosition.y,point.z );
 	       Vector3 worldPos=Camera.main.ScreenToWorldPoint(cur);
-	       gameObject.transform.position = worldPos;
+	       gameObject.transform.position = worldPos + offsetval;
 	
 		
 		

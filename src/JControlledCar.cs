@@ -173,6 +173,13 @@ public class JControlledCar : JCar
 			driver = GameObject.Find("Driverposition");
 			drivepos = driver.transform.position;
 			driverrotation = transform.rotation;
+
+        // A tap lasts one frame, so it is read every frame; while the game is paused the pause screen takes it.
+        if (Input.GetMouseButtonDown(0) && Time.timeScale != 0)
+        {
+            MovementControl(Input.mousePosition);
+
+        }
 	
 	}
 	
@@ -298,12 +305,6 @@ public class JControlledCar : JCar
         HandleMotor(steering,motor);
 
 
-
-        if (Input.GetMouseButtonDown(0))
-        {
-            MovementControl(Input.mousePosition);
-
-        }
 
         if (showStart == true)
         {

@@ -122,10 +122,10 @@ public class LEVELSELECTION : MonoBehaviour
 					iTween.MoveTo(lock1.gameObject, iTween.Hash("x", -2, "y", .3f, "time", .2, "delay", 0, "islocal", true, "easetype", "easeOutQuint"));
 					iTween.MoveTo(lock2.gameObject, iTween.Hash("x", -2f, "y", .3f, "time", .2, "delay", 0, "islocal", true, "easetype", "easeOutQuint"));
 					iTween.MoveTo(lock3.gameObject, iTween.Hash("x", -2f, "y", .3f, "time", .2, "delay", 0, "islocal", true, "easetype", "easeOutQuint"));
-					iTween.MoveTo(level7.gameObject, iTween.Hash("x", -2, "y", .3f, "time", .2, "delay", .2, "easetype", "easeOutQuint"));
-					iTween.MoveTo(level8.gameObject, iTween.Hash("x", -2f, "y", .3f, "time", .2, "delay", .2, "easetype", "easeOutQuint"));
-					iTween.MoveTo(level9.gameObject, iTween.Hash("x", -2, "y", .3f, "time", .2, "delay", .2, "easetype", "easeOutQuint"));
-					iTween.MoveTo(level10.gameObject, iTween.Hash("x", -2, "y", .3f, "time", .2, "delay", .2, "easetype", "easeOutQuint"));
+					iTween.MoveTo(lock7.gameObject, iTween.Hash("x", -2, "y", .3f, "time", .2, "delay", .2, "easetype", "easeOutQuint"));
+					iTween.MoveTo(lock8.gameObject, iTween.Hash("x", -2f, "y", .3f, "time", .2, "delay", .2, "easetype", "easeOutQuint"));
+					iTween.MoveTo(lock9.gameObject, iTween.Hash("x", -2, "y", .3f, "time", .2, "delay", .2, "easetype", "easeOutQuint"));
+					iTween.MoveTo(lock10.gameObject, iTween.Hash("x", -2, "y", .3f, "time", .2, "delay", .2, "easetype", "easeOutQuint"));
 					break;
 				case 3:
 					level7.gameObject.SetActive(true);

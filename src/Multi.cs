@@ -41,7 +41,7 @@ public class multi : MonoBehaviour
 						{
 							if(GetComponent<GUITexture>().GetScreenRect().Contains(touch.position))
 								{
-                                    Vector2 guiMouse = Input.GetTouch(0).position;
+                                    Vector2 guiMouse = touch.position;
 									guiMouse.y = Screen.height - guiMouse.y;
 							 
 									
@@ -70,12 +70,12 @@ public class multi : MonoBehaviour
 								
 						
 					}
+      }
 					
 					Matrix4x4 saveMatrix = GUI.matrix;
 					GUIUtility.RotateAroundPivot(angle, pivot);
 					GUI.DrawTexture(rect, texture);
 					GUI.matrix = saveMatrix; 
-      }
     }
 	void Update()
 	{

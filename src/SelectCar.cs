@@ -186,8 +186,8 @@ public class SelectCar : MonoBehaviour {
 	void OnGUI() 
 	{
 		
-		// The next arrow shows only up to the second-to-last page; it changes clickCount, but only
-		// Update's raycast handler moves the row.
+		// The next arrow shows only up to the second-to-last page; like Update's nxt, it changes
+		// clickCount and moves the row.
 		if(clickCount<totalBikes-1)
 		{
 			if(GUI.Button(new Rect(Screen.width/1.15f,Screen.height/2.5f,Screen.width/15,Screen.width/15),"",next))
@@ -200,6 +200,7 @@ public class SelectCar : MonoBehaviour {
 				if(Bikes.transform.position.x!=-(300))
 				{
 				print("...............");
+				iTween.MoveTo(Bikes,iTween.Hash("x",(clickCount*-increase),"time",0));
 				}
 				else
 				{
@@ -208,7 +209,7 @@ public class SelectCar : MonoBehaviour {
 		}
 		
 		
-		 // The prev arrow shows once clickCount is above 0 and, like next, changes only the count.
+		 // The prev arrow shows once clickCount is above 0 and, like Update's prev, moves the row back.
 		 if(clickCount >0)
 		{
 			if(GUI.Button(new Rect(Screen.width/13,Screen.height/2.5f,Screen.width/15,Screen.width/15),"	",prev)){
@@ -219,11 +220,13 @@ public class SelectCar : MonoBehaviour {
 					if(clickCount<1)
 					{
 						print("_______________");
+						iTween.MoveTo(Bikes,iTween.Hash("x",(clickCount*increase),"time",0));
 					}
 					else 
 					{
 						print(clickCount);
 						print("/////////////////");
+						iTween.MoveTo(Bikes,iTween.Hash("x",Bikes.transform.position.x+increase,"time",0));
 					}
 				}
 				else

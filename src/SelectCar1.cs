@@ -72,12 +72,12 @@ public class SelectCar1 : MonoBehaviour {
 				if(hit.transform.name == "prev"){
 					if (Bikes.transform.position.x != 0) {
 						clickCount--;
-						// Stepping back to 0 sends the row to x 0; otherwise it moves 50 right of
-						// wherever it is at that moment.
+						// Stepping back to 0 sends the row to x 0; otherwise to that step's x, even
+						// while a slide is still running.
 						if (clickCount < 1) {
 								iTween.MoveTo (Bikes, iTween.Hash ("x", clickCount * increase, "time", 0.1));
 						} else {
-							iTween.MoveTo (Bikes, iTween.Hash ("x", (Bikes.transform.position.x + increase), "time", 0.1));
+							iTween.MoveTo (Bikes, iTween.Hash ("x", clickCount * -increase, "time", 0.1));
 						}
 					}
 				}
@@ -122,7 +122,7 @@ public class SelectCar1 : MonoBehaviour {
 					if (clickCount < 1) {
 						iTween.MoveTo (Bikes, iTween.Hash ("x", clickCount * increase, "time", 0.5));
 					} else {
-						iTween.MoveTo (Bikes, iTween.Hash ("x", Bikes.transform.position.x + increase, "time", 0.5f));
+						iTween.MoveTo (Bikes, iTween.Hash ("x", clickCount * -increase, "time", 0.5f));
 					}
 				
 				}

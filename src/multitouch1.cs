@@ -33,15 +33,16 @@ void MovementControl(Vector2 position)
 		}
 		if(Ggear.GetScreenRect().Contains(position))
 	 	{
-			
-		 if(gearG==false)
+			BTouchCount++;
+		 if(Released && gearG==false)
 		 {
 			gearG=true;
 		 }
-		 else if(gearG==true)
+		 else if(Released && gearG==true)
 		 {
 			gearG=false;
 		 }
+		 Released=false;
 		}
 		if(rect.Contains(position))
 	   {
@@ -91,6 +92,9 @@ void Update()
 		
 		accelG=false;
 		deAccelG=false;
+		// The gear flips once a press: only when it was not held on the last frame.
+		Released = BTouchCount==0;
+		BTouchCount=0;
 		
 		Input.multiTouchEnabled  = true;
 		

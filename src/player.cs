@@ -61,13 +61,13 @@ public class player : MonoBehaviour {
 	void Start()
 	{
 		GetComponent<Rigidbody>().centerOfMass += new Vector3 (0, -1.5f, 0);
+		myForwardFriction = frontleft.forwardFriction.stiffness;
+		mySidewayFriction = frontleft.sidewaysFriction.stiffness;
 	}
 	void FixedUpdate() 
 	{		
 	slipForwardFriction = 0.05f;
 	slipSidewayFriction = 0.022f;
-	myForwardFriction = frontleft.forwardFriction.stiffness;
-	mySidewayFriction = frontleft.sidewaysFriction.stiffness;
 
 		isaccelarate = multitouch.accelG;
 		isbrake = multitouch.deAccelG;
@@ -96,8 +96,8 @@ public class player : MonoBehaviour {
 				else
 				{
 					accel = 0.9f;
-					frontleft.motorTorque = accel ;
-					frontright.motorTorque = accel;
+					frontleft.motorTorque = engtorque / gearratio [currentgear] * accel;
+					frontright.motorTorque = engtorque / gearratio [currentgear] * accel;
 					rearleft.motorTorque = engtorque / gearratio [currentgear] * accel/2;
 					rearright.motorTorque = engtorque / gearratio [currentgear] * accel/2;
 				}
@@ -106,6 +106,10 @@ public class player : MonoBehaviour {
 			
 				float t = accel;
 				 accel -= t/10 ;
+				frontleft.motorTorque = engtorque / gearratio [currentgear] * accel;
+				frontright.motorTorque = engtorque / gearratio [currentgear] * accel;
+				rearleft.motorTorque = engtorque / gearratio [currentgear] * accel/2;
+				rearright.motorTorque = engtorque / gearratio [currentgear] * accel/2;
 			
 			} 
 			
@@ -280,6 +284,18 @@ public class player : MonoBehaviour {
 		frontrightSidewayFriction = currentForwardFrictionTemp;
 		frontleftSidewayFriction = currentForwardFrictionTemp;
 		
+		WheelFrictionCurve curve = frontleft.forwardFriction;
+		curve.stiffness = frontleftForwardFriction;
+		frontleft.forwardFriction = curve;
+		curve = frontright.forwardFriction;
+		curve.stiffness = frontrightForwardFriction;
+		frontright.forwardFriction = curve;
+		curve = frontleft.sidewaysFriction;
+		curve.stiffness = frontleftSidewayFriction;
+		frontleft.sidewaysFriction = curve;
+		curve = frontright.sidewaysFriction;
+		curve.stiffness = frontrightSidewayFriction;
+		frontright.sidewaysFriction = curve;
 	}
 
 }

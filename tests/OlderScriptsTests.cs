@@ -56,17 +56,35 @@ public class OlderScriptsTests
 		Input.SetKey("up", true);
 		Input.SetKey("right", true);
 		Play.Do("wait 0.1");
-		Assert.Equal(0.9f, w[0].motorTorque);
+		Assert.Equal(250 / 3f * 0.9f, w[0].motorTorque, 3);
 		Assert.Equal(250 / 3f * 0.45f, w[2].motorTorque, 3);
 		Assert.Equal(30, w[1].steerAngle);
 		Input.SetKey("up", false);
 		Input.SetKey("right", false);
+		// Braking eases the torque off by a tenth a step.
+		Input.SetKey("down", true);
+		Play.Do("wait 0.04");
+		Input.SetKey("down", false);
+		Assert.Equal(250 / 3f * 0.81f, w[1].motorTorque, 3);
+		Assert.Equal(250 / 3f * 0.405f, w[3].motorTorque, 3);
 		w[0].rpm = w[1].rpm = 1200;
 		Play.Do("wait 0.02");
 		Assert.Equal(1, p.currentgear);
 		w[0].rpm = w[1].rpm = 400;
 		Play.Do("wait 0.02");
 		Assert.Equal(0, p.currentgear);
+		// Rolling back with the screen held loosens the front wheels' grip; rolling on restores it.
+		w[0].rpm = -100;
+		Input.SetMouse(new Vector3(640, 360, 0), true);
+		Play.Do("wait 0.02");
+		Assert.Equal(0.05f, w[0].forwardFriction.stiffness);
+		Assert.Equal(0.022f, w[1].sidewaysFriction.stiffness);
+		w[0].rpm = 100;
+		Play.Do("wait 0.02");
+		Input.SetMouse(new Vector3(640, 360, 0), false);
+		Play.Do("wait 0.02");
+		Assert.Equal(1, w[0].forwardFriction.stiffness);
+		Assert.Equal(1, w[1].sidewaysFriction.stiffness);
 		foreach (int view in new[] { 2, 3, 1 })
 		{
 			Play.Do("click 160 630");
@@ -163,6 +181,12 @@ public class OlderScriptsTests
 		Assert.False(multitouch1.accelG);
 		Play.Do("click 949 125");
 		Assert.True(multitouch1.gearG);
+		// Held on the gear button for several frames, the gear flips once.
+		Input.SetMouse(new Vector3(949, 125, 0), true);
+		Play.Do("wait 0.08");
+		Input.SetMouse(new Vector3(949, 125, 0), false);
+		Play.Do("wait 0.02");
+		Assert.False(multitouch1.gearG);
 	}
 
 	[Fact]

@@ -23,11 +23,13 @@ public class SelectionTests
 		{
 			Play.Do("click 1155 390");
 			Assert.Equal(Math.Min(i, 4), SelectCar.clickCount);
+			Assert.Equal(-30 * Math.Min(i, 4), X("Bikes"));
 		}
 		for (int i = 3; i >= -1; i--)
 		{
 			Play.Do("click 140 390");
 			Assert.Equal(Math.Max(i, 0), SelectCar.clickCount);
+			Assert.Equal(-30 * Math.Max(i, 0), X("Bikes"));
 		}
 		Play.Do("click home");
 		Assert.Equal("Menu", Application.loadedLevelName);
@@ -68,6 +70,9 @@ public class SelectionTests
 		Assert.Equal(-100, X("Bikes"), 3);
 		Assert.Equal(2, SelectCar1.clickCount);
 		Play.Do("click 74 343", "wait 0.6");
+		Assert.Equal(-50, X("Bikes"), 3);
+		// A second prev while the row still slides lands on a step all the same.
+		Play.Do("click 1234 343", "wait 0.6", "click 1234 343", "wait 0.6", "click 74 343", "click 74 343", "wait 0.6");
 		Assert.Equal(-50, X("Bikes"), 3);
 		Assert.DoesNotContain("Exception", Play.Output);
 	}
@@ -206,7 +211,9 @@ public class SelectionTests
 		for (int i = 0; i < 4; i++) Play.Do("click 75 368");
 		int[] pages = Play.Output.Split('\n').Select(l => l.Trim()).Where(l => l.Length == 1 && char.IsDigit(l[0])).Select(int.Parse).ToArray();
 		Assert.Equal(new[] { 1, 1, 2, 3, 4, 4, 3, 2, 1, 1 }, pages);
-		Play.Do("click 1202 368", "wait 0.5");
+		// Back from page 3 to page 2, the locks of levels 7-9 leave the screen.
+		Play.Do("click 1202 368", "click 1202 368", "wait 0.5", "click 75 368", "wait 0.5");
+		Ui.At(s.lock7.gameObject, -2, 0.3f);
 		Ui.At(s.level4.gameObject, 0.15f, 0.3f);
 		Play.Do("click 1000 340", "wait 0.1");
 		Assert.Equal("Paged", Application.loadedLevelName);
