@@ -54,7 +54,7 @@ public class SelectCar1 : MonoBehaviour {
 			ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			if(Physics.Raycast(ray, out hit))
 			{
-				if(hit.transform.name == "nxt" && clickCount<5 ){
+				if(hit.transform.name == "nxt" && clickCount<totalBikes ){
 
 					clickCount++;
 					// A row still at x 0 counts as step one whatever clickCount held, so the first

@@ -120,8 +120,8 @@ public class player : MonoBehaviour {
 				
 		
 			
-		frontleft.steerAngle = 30 * Input.GetAxis("Horizontal");
-		frontright.steerAngle = 30 * Input.GetAxis("Horizontal");
+		frontleft.steerAngle = steerstrength * Input.GetAxis("Horizontal");
+		frontright.steerAngle = steerstrength * Input.GetAxis("Horizontal");
 		
 		driver = GameObject.Find("Driverpositionnew");
 		drivepos = driver.transform.position;
