@@ -63,9 +63,7 @@ public class multi : MonoBehaviour
 						else if (touch.phase == TouchPhase.Ended)
 						{
 							
-							float pi = 0.1f;
-							 
-							 angle = pi ;
+							 angle = 0.1f ;
 							 rotating = false;
 								
 						

@@ -39,12 +39,6 @@ public class SelectCar1 : MonoBehaviour {
 		
 		title = GameObject.Find("title").guiTexture;
 		title.pixelInset = new Rect(0,0,Screen.width/3,Screen.width/12);
-		bg1 = GameObject.Find("BG").transform;
-		
-		float x = bg1.transform.localScale.x;
-		float y = bg1.transform.localScale.y;
-		x = Screen.width;
-		y = Screen.height;
 	}
 	
 	void Update()

@@ -18,8 +18,7 @@ public class UnityAdsExample : MonoBehaviour
 
 	void Start()
 	{
-		string gameId = null;
-		gameId = this.androidGameId;
+		string gameId = this.androidGameId;
 		if (Advertisement.isSupported && !Advertisement.isInitialized)
 		{
 			Advertisement.Initialize(gameId, this.testMode);

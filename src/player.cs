@@ -104,8 +104,7 @@ public class player : MonoBehaviour {
 	}
 			else if (isbrake && accel >= 0) {
 			
-				float t = accel;
-				 accel -= t/10 ;
+				 accel -= accel/10 ;
 				frontleft.motorTorque = engtorque / gearratio [currentgear] * accel;
 				frontright.motorTorque = engtorque / gearratio [currentgear] * accel;
 				rearleft.motorTorque = engtorque / gearratio [currentgear] * accel/2;
@@ -242,35 +241,23 @@ public class player : MonoBehaviour {
 
 	void SetRearSlip(float currentForwardFriction, float currentSidewayFriction)
 	{
-		float currentForwardFrictionTemp;
-		float currentSidewayFrictionTemp;
-		
-		currentForwardFrictionTemp = currentForwardFriction;
-		currentSidewayFrictionTemp = currentSidewayFriction;
-		
-		float frontleftForwardFriction, frontrightForwardFriction, frontleftSidewayFriction, frontrightSidewayFriction;
+		float rearleftForwardFriction, rearrightForwardFriction, rearleftSidewayFriction, rearrightSidewayFriction;
 	
-		frontleftForwardFriction = rearleft.forwardFriction.stiffness;
-		frontrightForwardFriction = rearright.forwardFriction.stiffness;
-		frontleftSidewayFriction = rearleft.sidewaysFriction.stiffness;
-		frontrightSidewayFriction = rearright.sidewaysFriction.stiffness;
+		rearleftForwardFriction = rearleft.forwardFriction.stiffness;
+		rearrightForwardFriction = rearright.forwardFriction.stiffness;
+		rearleftSidewayFriction = rearleft.sidewaysFriction.stiffness;
+		rearrightSidewayFriction = rearright.sidewaysFriction.stiffness;
 	
-		frontleftForwardFriction = currentForwardFrictionTemp;
-		frontrightForwardFriction = currentForwardFrictionTemp;
+		rearleftForwardFriction = currentForwardFriction;
+		rearrightForwardFriction = currentForwardFriction;
 		
-		frontleftSidewayFriction = currentSidewayFrictionTemp;
-		frontrightSidewayFriction = currentSidewayFrictionTemp;
+		rearleftSidewayFriction = currentSidewayFriction;
+		rearrightSidewayFriction = currentSidewayFriction;
 		
 	}
 
 	void SetFrontSlip(float currentForwardFriction, float currentSidewayFriction)
 	{
-		float currentForwardFrictionTemp;
-		float currentSidewayFrictionTemp;
-		
-		currentForwardFrictionTemp = currentSidewayFriction;
-		currentSidewayFrictionTemp = currentForwardFriction;
-		
 		float frontleftForwardFriction, frontrightForwardFriction, frontleftSidewayFriction, frontrightSidewayFriction;
 	
 		frontleftForwardFriction = frontleft.forwardFriction.stiffness;
@@ -278,11 +265,11 @@ public class player : MonoBehaviour {
 		frontleftSidewayFriction = frontleft.sidewaysFriction.stiffness;
 		frontrightSidewayFriction = frontright.sidewaysFriction.stiffness;
 	
-		frontleftForwardFriction = currentSidewayFrictionTemp;
-		frontrightForwardFriction = currentSidewayFrictionTemp;
+		frontleftForwardFriction = currentForwardFriction;
+		frontrightForwardFriction = currentForwardFriction;
 		
-		frontrightSidewayFriction = currentForwardFrictionTemp;
-		frontleftSidewayFriction = currentForwardFrictionTemp;
+		frontrightSidewayFriction = currentSidewayFriction;
+		frontleftSidewayFriction = currentSidewayFriction;
 		
 		WheelFrictionCurve curve = frontleft.forwardFriction;
 		curve.stiffness = frontleftForwardFriction;
