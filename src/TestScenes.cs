@@ -15,7 +15,7 @@ public class TestScenes : MonoBehaviour {
 	
 	}
 	
-	void OnGui(){
+	void OnGUI(){
 	}
 	
 }
