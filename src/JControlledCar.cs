@@ -332,14 +332,14 @@ public class JControlledCar : JCar
     }
     void checkLoads()
     {
-        StartCoroutine(watiforstart());
+        StartCoroutine(waitforstart());
 
         if (GameObject.Find("Cube1") != null)
         {
             if (cube1Hit == true)
             {
 
-                StartCoroutine(watiforstart());
+                StartCoroutine(waitforstart());
             }
             else
             {
@@ -354,7 +354,7 @@ public class JControlledCar : JCar
             {
 
 
-                StartCoroutine(watiforstart());
+                StartCoroutine(waitforstart());
             }
             else
             {
@@ -366,7 +366,7 @@ public class JControlledCar : JCar
             if (cube1Hit == true && cube2Hit == true && cube3Hit == true)
             {
 
-                StartCoroutine(watiforstart());
+                StartCoroutine(waitforstart());
             }
             else
             {
@@ -378,7 +378,7 @@ public class JControlledCar : JCar
 
     }
 
-	IEnumerator watiforstart()
+	IEnumerator waitforstart()
 	{
 		 showStart = false;
 		yield return new WaitForSeconds(3f);

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Levelselection : MonoBehaviour
 {
-	public static string selectedbike;
+	public static string selectedLevel;
 	
 	private GameObject f1btns;
 	private GameObject f2btns;
@@ -108,55 +108,55 @@ public class Levelselection : MonoBehaviour
    	   if (Physics.Raycast(ray, out hit, 100))
    	   {	
    	   	if(hit.transform.name == "Level1"){
-   	   	   		selectedbike = "LEVEL1";
-   	   	   		print(selectedbike + "got selected");
+   	   	   		selectedLevel = "LEVEL1";
+   	   	   		print(selectedLevel + "got selected");
    	   	   		goToOtherLevel();
    	   	   	}
    	   	   
    	   	  if(hit.transform.name=="Level2" && PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 2){
    	   	   		level2.transform.renderer.material.mainTexture = after;
-   	   	   		selectedbike= "LEVEL2";
+   	   	   		selectedLevel= "LEVEL2";
    	   	   goToOtherLevel();
    	   	   		
    	   	   		}
    	   	   if(hit.transform.name=="Level3" && PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 3){
    	   	   		level3.transform.renderer.material.mainTexture = after;
-   	   	   	   	selectedbike= "LEVEL3";
+   	   	   	   	selectedLevel= "LEVEL3";
    	   	   	goToOtherLevel();
    	   	   	}
    	   	   if(hit.transform.name=="Level4" && PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 4){
    	   	   			level4.transform.renderer.material.mainTexture = after;
-   	   	   			selectedbike= "LEVEL4";
+   	   	   			selectedLevel= "LEVEL4";
    	   	   			goToOtherLevel();
    	   	   			}
    	   	   if(hit.transform.name=="Level5" && PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 5){
    	   	   			 level5.transform.renderer.material.mainTexture = after;
-   	   	   			 selectedbike= "LEVEL5";
+   	   	   			 selectedLevel= "LEVEL5";
    	   	   			 goToOtherLevel();
    	   	   			 }
    	   	   if(hit.transform.name=="Level6" && PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 6){
    	   	   			 level6.transform.renderer.material.mainTexture = after;
-   	   	   			 selectedbike= "LEVEL6";
+   	   	   			 selectedLevel= "LEVEL6";
    	   	   goToOtherLevel();
    	   	   			 }
    	   	   if(hit.transform.name=="Level7" && PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 7){
    	   	   			level7.transform.renderer.material.mainTexture = after;
-   	   	   			selectedbike= "LEVEL7";
+   	   	   			selectedLevel= "LEVEL7";
    	   								goToOtherLevel();
    	   	   			}
    	   	   if(hit.transform.name=="Level8" && PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 8){
    	   	   			level8.transform.renderer.material.mainTexture = after;
-   	   	   			 selectedbike= "LEVEL8";
+   	   	   			 selectedLevel= "LEVEL8";
    	   	  			 goToOtherLevel();
    	   	   		 }
    	   	   if(hit.transform.name=="Level9" && PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 9){
    	   	   		level9.transform.renderer.material.mainTexture = after;
-   	   	   		 selectedbike= "LEVEL9";
+   	   	   		 selectedLevel= "LEVEL9";
    	   	   		goToOtherLevel();
    	   	   		}
    	   	   if(hit.transform.name=="Level10" && PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) >= 10){
    	   	   		level10.transform.renderer.material.mainTexture = after;
-   	   	   		 selectedbike = "LEVEL10";
+   	   	   		 selectedLevel = "LEVEL10";
    	   	   		 goToOtherLevel();
    	   	   		 }
    	 }
@@ -167,7 +167,7 @@ void goToOtherLevel(){
 	if(cameFromLevelCompeter){
 		cameFromLevelCompeter=false;
 	}else{
-				Loading.levelName = selectedbike;
+				Loading.levelName = selectedLevel;
 	 	 Application.LoadLevel("Loading");
 	}
 

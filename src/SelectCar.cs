@@ -8,12 +8,12 @@ using UnityEngine;
 
 public class SelectCar : MonoBehaviour {
 
-	Vector3  _lvlcomtxtpos		= new Vector3(0.68f, 0.07f, 1.0f);
+	Vector3  _homePos		= new Vector3(0.68f, 0.07f, 1.0f);
 	Vector3	 startBtnpos		= new Vector3(0.78f, 0.06f, 1.0f);
 	
 	Vector3 _helpPos		= new Vector3(0.1f, 0.02f, 1.0f);
 	
-	GUITexture backBg,mGames,title,help;
+	GUITexture home,mGames,title,help;
 	public static GUITexture startBtnNs = null;
 	public GameObject Bikes;
 	/// <summary>
@@ -50,9 +50,9 @@ public class SelectCar : MonoBehaviour {
 		buttoncalculations(title.gameObject.guiTexture.pixelInset.width,title.gameObject.guiTexture.pixelInset.height,1280,480);
 		title.pixelInset=new Rect(0,0,Screen.width/ydashval,Screen.width/zval);
 		
-		backBg=GameObject.Find("home").guiTexture;
-		buttoncalculations(backBg.gameObject.guiTexture.pixelInset.width,backBg.gameObject.guiTexture.pixelInset.height,1280,480);
-		backBg.pixelInset=new Rect(0,0,Screen.width/ydashval,Screen.width/zval);
+		home=GameObject.Find("home").guiTexture;
+		buttoncalculations(home.gameObject.guiTexture.pixelInset.width,home.gameObject.guiTexture.pixelInset.height,1280,480);
+		home.pixelInset=new Rect(0,0,Screen.width/ydashval,Screen.width/zval);
 		
 		startBtnNs = GameObject.Find("PlayBtn").guiTexture;
 		buttoncalculations(startBtnNs.gameObject.guiTexture.pixelInset.width,startBtnNs.gameObject.guiTexture.pixelInset.height,1280,480);
@@ -65,7 +65,7 @@ public class SelectCar : MonoBehaviour {
 		// Delays stagger the entrance: title at 0.2 s, home at 0.8 s, help at 1 s; targets are
 		// viewport fractions.
 		iTween.MoveTo(help.gameObject, iTween.Hash("x", _helpPos.x, "y" , _helpPos.y,"time", 0.3, "delay", 1,"easetype", "easeOutQuint"));
-		iTween.MoveTo(backBg.gameObject, iTween.Hash("x", _lvlcomtxtpos.x,"time", 0.5, "delay", 0.8,"easetype", "easeOutQuint"));
+		iTween.MoveTo(home.gameObject, iTween.Hash("x", _homePos.x,"time", 0.5, "delay", 0.8,"easetype", "easeOutQuint"));
 	
 		iTween.FadeTo(title.gameObject, iTween.Hash("alpha",1, "time", 0.3, "delay", 0.2, "easetype", "easeOutQuint"));
 		iTween.ScaleTo(title.gameObject, iTween.Hash("x",0, "y", 0, "time", 0.3, "delay", 0.2, "easetype", "easeOutQuint"));
@@ -133,7 +133,7 @@ public class SelectCar : MonoBehaviour {
 	
 	void MovementControl(Vector2 position)
 	{
-		if(backBg.GetScreenRect().Contains(position))
+		if(home.GetScreenRect().Contains(position))
 			Application.LoadLevel("Menu");
 		if(startBtnNs.GetScreenRect().Contains(position))
 		 {

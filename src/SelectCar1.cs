@@ -9,7 +9,7 @@ using System;
 
 public class SelectCar1 : MonoBehaviour {
 	
-	private GUITexture backBg,mGames,title;
+	private GUITexture home,mGames,title;
 	private Transform bg1;
 	public GameObject Bikes;
 	public string selectedCar;
@@ -33,9 +33,9 @@ public class SelectCar1 : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		backBg=GameObject.Find("home").guiTexture;
+		home=GameObject.Find("home").guiTexture;
 		
-		backBg.pixelInset = new Rect(0,0,Screen.width/10,Screen.width/12);
+		home.pixelInset = new Rect(0,0,Screen.width/10,Screen.width/12);
 		
 		title = GameObject.Find("title").guiTexture;
 		title.pixelInset = new Rect(0,0,Screen.width/3,Screen.width/12);
@@ -85,7 +85,7 @@ public class SelectCar1 : MonoBehaviour {
 	
 	private void MovementControl(Vector2 position)
 	{
-		if(backBg.GetScreenRect().Contains(position)){
+		if(home.GetScreenRect().Contains(position)){
 				
 		}
 	}

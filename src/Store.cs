@@ -26,8 +26,8 @@ public class Store : MonoBehaviour
 	Vector3 _lboardpos = new Vector3 (0.01f, 0, 1);
 	Vector3 _googlepos = new Vector3 (0.632f, 0.09f, 1);
 	Vector3 _achpos = new Vector3 (0.1f, 0, 1);
-	Vector3 _brshpos = new Vector3 (0.2f, 0.2f, 1);
-	GUITexture brsh;
+	Vector3 _completetextpos = new Vector3 (0.2f, 0.2f, 1);
+	GUITexture completetext;
 	GUITexture lboard;
 	GUITexture google;
 	GUITexture achiev;
@@ -84,8 +84,8 @@ public class Store : MonoBehaviour
 		mgames = GameObject.Find ("mgames").guiTexture;
 		buttoncalculations (mgames.gameObject.guiTexture.pixelInset.width, mgames.gameObject.guiTexture.pixelInset.height, 1280f, 480f);
 		mgames.pixelInset = new Rect (0, 0, Screen.width / ydashval, Screen.width / zval);
-		brsh = GameObject.Find ("completetext").guiTexture;
-		brsh.pixelInset = new Rect (0, 0, (Screen.width / 1.75f), (Screen.height / 2));
+		completetext = GameObject.Find ("completetext").guiTexture;
+		completetext.pixelInset = new Rect (0, 0, (Screen.width / 1.75f), (Screen.height / 2));
 	
 		title = GameObject.Find ("title").guiTexture;
 		title.pixelInset = new Rect (0f, 0, (Screen.width / 4), (Screen.height / 10));
@@ -118,7 +118,7 @@ public class Store : MonoBehaviour
 		iTween.MoveTo (lboard.gameObject, iTween.Hash ("y", _lboardpos.y, "time", 0.5, "delay", 1, "easetype", "easeOutQuint"));
 		iTween.MoveTo (google.gameObject, iTween.Hash ("y", _googlepos.y, "time", 0.5, "delay", 1, "easetype", "easeOutQuint"));
 		iTween.MoveTo (achiev.gameObject, iTween.Hash ("y", _achpos.y, "time", 0.5, "delay", 1, "easetype", "easeOutQuint"));
-		iTween.MoveTo (brsh.gameObject, iTween.Hash ("y", _brshpos.y, "time", 0.5, "delay", 1, "easetype", "easeOutQuint"));
+		iTween.MoveTo (completetext.gameObject, iTween.Hash ("y", _completetextpos.y, "time", 0.5, "delay", 1, "easetype", "easeOutQuint"));
 		string key = "YOUR_STORE_PUBLIC_KEY";
 		checkLocks ();
 	}

@@ -5,7 +5,7 @@ public class settingsnew : MonoBehaviour
 	private GUITexture frame;
 	private GUITexture promise;
 	private Vector3 _titlePos = new Vector3 (0.04f, 0.12f, 1);
-	private Vector3 _lvltxtpos = new Vector3 (.32f, .73f, 1);
+	private Vector3 _settingsTitlePos = new Vector3 (.32f, .73f, 1);
 	private Vector3 _homepos = new Vector3 (.11f, .03f, 1);
 	private Vector3 _mutepos = new Vector3 (.365f, .15f, 1);
 	private Vector3 _mgamespos = new Vector3 (.627f, .03f, 1);
@@ -34,8 +34,8 @@ public class settingsnew : MonoBehaviour
 	private GUITexture title;
 	private GUITexture mgames;
 
-	private GUITexture fb;
-	private GUITexture lvltext;
+	private GUITexture setting;
+	private GUITexture settingsTitle;
 	private GUITexture googlePlusText;
 
 	private GUITexture copyright;
@@ -64,9 +64,9 @@ public class settingsnew : MonoBehaviour
 		buttoncalculations (promise.gameObject.guiTexture.pixelInset.width, promise.gameObject.guiTexture.pixelInset.height, 1280, 480);
 		promise.pixelInset = new Rect (0f, 0f, Screen.width / 2, Screen.height / 3);
 		
-		lvltext = GameObject.Find ("settingsTitle").guiTexture;
-		buttoncalculations (lvltext.gameObject.guiTexture.pixelInset.width, lvltext.gameObject.guiTexture.pixelInset.height, 1280, 480);
-		lvltext.pixelInset = new Rect (0, 0, Screen.width / (ydashval), Screen.width / (zval));
+		settingsTitle = GameObject.Find ("settingsTitle").guiTexture;
+		buttoncalculations (settingsTitle.gameObject.guiTexture.pixelInset.width, settingsTitle.gameObject.guiTexture.pixelInset.height, 1280, 480);
+		settingsTitle.pixelInset = new Rect (0, 0, Screen.width / (ydashval), Screen.width / (zval));
 		
 		home = GameObject.Find ("home").guiTexture;
 		buttoncalculations (home.gameObject.guiTexture.pixelInset.width, home.gameObject.guiTexture.pixelInset.height, 1280, 480);
@@ -84,9 +84,9 @@ public class settingsnew : MonoBehaviour
 		buttoncalculations (googlePlusText.gameObject.guiTexture.pixelInset.width, googlePlusText.gameObject.guiTexture.pixelInset.height, 1280, 480);
 		googlePlusText.pixelInset = new Rect (0, 0, Screen.width / (ydashval), Screen.width / (zval));
 		
-		fb = GameObject.Find ("setting").guiTexture;
-		buttoncalculations (fb.gameObject.guiTexture.pixelInset.width, fb.gameObject.guiTexture.pixelInset.height, 1280, 480);
-		fb.pixelInset = new Rect (0, 0, Screen.width / (ydashval), Screen.width / (zval));
+		setting = GameObject.Find ("setting").guiTexture;
+		buttoncalculations (setting.gameObject.guiTexture.pixelInset.width, setting.gameObject.guiTexture.pixelInset.height, 1280, 480);
+		setting.pixelInset = new Rect (0, 0, Screen.width / (ydashval), Screen.width / (zval));
 		
 		vehicle = GameObject.Find ("vehicle").guiTexture;
 		vehicle.pixelInset = new Rect (0f, 0f, Screen.width / 2, Screen.height / 1.3f);
@@ -114,9 +114,9 @@ public class settingsnew : MonoBehaviour
 		/*////////////////////////////////////////////////////////////  Animations   ////////////////////////////////////////////*/
 		iTween.FadeTo (background.gameObject, iTween.Hash ("alpha", 1, "time", 0.5, "delay", 0.5, "easetype", "easeincubic"));
 
-		iTween.MoveTo (lvltext.gameObject, iTween.Hash ("x", _lvltxtpos.x, "y", _lvltxtpos.y, "time", 0.2, "delay", 0.8, "easetype", "easeOutQuint"));
-		iTween.FadeTo (lvltext.gameObject, iTween.Hash ("alpha", 1, "time", 0.5, "delay", 0.8, "easetype", "easeOutQuint"));
-		iTween.ScaleTo (lvltext.gameObject, iTween.Hash ("x", 0, "y", 0, "time", 0.6, "delay", 0.8, "easetype", "easeOutQuint"));
+		iTween.MoveTo (settingsTitle.gameObject, iTween.Hash ("x", _settingsTitlePos.x, "y", _settingsTitlePos.y, "time", 0.2, "delay", 0.8, "easetype", "easeOutQuint"));
+		iTween.FadeTo (settingsTitle.gameObject, iTween.Hash ("alpha", 1, "time", 0.5, "delay", 0.8, "easetype", "easeOutQuint"));
+		iTween.ScaleTo (settingsTitle.gameObject, iTween.Hash ("x", 0, "y", 0, "time", 0.6, "delay", 0.8, "easetype", "easeOutQuint"));
 		
 		iTween.MoveTo (home.gameObject, iTween.Hash ("x", _homepos.x, "y", _homepos.y, "time", 0.5, "delay", 1, "easetype", "easeOutQuint"));
 		
