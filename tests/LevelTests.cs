@@ -1,4 +1,4 @@
-// J18-J30: the driving levels built by the example's Level builder.
+// The driving levels built by the example's Level builder.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -39,7 +39,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void J18_LevelStart_ShowsStartThenStarts()
+	public void LevelStart_ShowsStartThenStarts()
 	{
 		Level("LEVEL1");
 		Assert.Equal(1, JControlledCar.currentlevel);
@@ -60,7 +60,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void J19_Driving_InputGivesTorqueAndSteer()
+	public void Driving_InputGivesTorqueAndSteer()
 	{
 		Level("LEVEL1");
 		Play.Do("wait 0.1", "click start");
@@ -97,7 +97,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void J20_DriveBrakeButtons_SetFlagsForThatFrame()
+	public void DriveBrakeButtons_SetFlagsForThatFrame()
 	{
 		Level("LEVEL1");
 		Play.Do("wait 0.1", "click start", "touch 1205 126");
@@ -118,7 +118,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void J21_SteeringWheel_TurnsWithinLimitAndSpringsBack()
+	public void SteeringWheel_TurnsWithinLimitAndSpringsBack()
 	{
 		Level("LEVEL1");
 		Play.Do("wait 0.1", "click start", "touch 640 154 760 154 0.1");
@@ -135,7 +135,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void J22_GearLever_SwipesDownAndUp()
+	public void GearLever_SwipesDownAndUp()
 	{
 		Level("LEVEL1");
 		Play.Do("wait 0.1", "click start", "touch 949 300 949 100 0.2");
@@ -148,7 +148,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void J23_Pickup_PassengerWalksInAndControlsReturn()
+	public void Pickup_PassengerWalksInAndControlsReturn()
 	{
 		Level("LEVEL1");
 		Play.Do("wait 0.1", "click start", "move truck 500 300 0");
@@ -165,7 +165,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void J24_DropAtSchool_CompletesAndNextLevelFollows()
+	public void DropAtSchool_CompletesAndNextLevelFollows()
 	{
 		Level("LEVEL3");
 		Play.Do("wait 0.1", "click start", "move truck 500 300 0", "wait 3", "move truck 900 300 0", "wait 1");
@@ -217,7 +217,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void J25_Obstacle_LoadsLevelFail()
+	public void Obstacle_LoadsLevelFail()
 	{
 		Level("LEVEL2");
 		Play.Do("wait 0.1", "click start", "move truck 700 500 0");
@@ -236,7 +236,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void J26_FollowCamera_PlacesTruckFollowsByModeAndCountsDown()
+	public void FollowCamera_PlacesTruckFollowsByModeAndCountsDown()
 	{
 		Level("LEVEL6");
 		selectedBikeData.selectedbike = "truck3";
@@ -268,7 +268,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void J27_CameraButton_CyclesAfterStart()
+	public void CameraButton_CyclesAfterStart()
 	{
 		Level("LEVEL1");
 		JControlledCar.camview = 1;
@@ -285,7 +285,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void J28_Pause_StopsTimeAndButtonsResumeRetryOrLeave()
+	public void Pause_StopsTimeAndButtonsResumeRetryOrLeave()
 	{
 		Level("LEVEL1");
 		Play.Do("wait 0.1", "click start", "click pause");
@@ -335,7 +335,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void J29_TrafficTriggers_SetTheirFlag()
+	public void TrafficTriggers_SetTheirFlag()
 	{
 		moveCarNow.startcar1 = moveCarNow.startcar2 = moveCarNow.startcar3 = true;
 		moveCarNow.startcar4 = moveCarNow.startcar5 = moveCarNow.startcar6 = true;
@@ -350,7 +350,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void J30_WheelMeshes_FollowGroundRpmAndSteer()
+	public void WheelMeshes_FollowGroundRpmAndSteer()
 	{
 		Level("LEVEL1");
 		Play.Do("wait 0.1", "click start", "move obstacle 180 264 28");

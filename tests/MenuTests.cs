@@ -38,7 +38,7 @@ static class Ui
 public class MenuTests
 {
 	[Fact]
-	public void J1_MenuOpens_SizesGuiTweensAndWritesMissingDefaults()
+	public void MenuOpens_SizesGuiTweensAndWritesMissingDefaults()
 	{
 		Play.Start("Menu", () => { Screen.SetResolution(1920, 1080, true); PlayerPrefs.SetInt(GameEnums.Score, 42); });
 		Play.Do("wait 0.02");
@@ -68,7 +68,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J2_MenuButtons_LoadLoadingAndSettings()
+	public void MenuButtons_LoadLoadingAndSettings()
 	{
 		Loading.levelName = "";
 		Play.Start("Menu");
@@ -81,7 +81,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J3_MenuAnim_ButtonsSlideInAndAdShown()
+	public void MenuAnim_ButtonsSlideInAndAdShown()
 	{
 		Play.Start("Menu");
 		Play.Do("wait 0.02");
@@ -103,7 +103,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J4_ButtonsRoutedByName()
+	public void ButtonsRoutedByName()
 	{
 		Play.Start("Menu");
 		Play.Do("wait 0.02");
@@ -127,7 +127,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J5_Loading_WheelTurnsThenNamedSceneLoads()
+	public void Loading_WheelTurnsThenNamedSceneLoads()
 	{
 		Play.Start("Menu");
 		Play.Do("click PlayBtn");
@@ -143,7 +143,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J6_Splash_StretchedThenGoneInMenu()
+	public void Splash_StretchedThenGoneInMenu()
 	{
 		Play.Start("Menu", () => Screen.SetResolution(1920, 1080, true));
 		GUITexture splash = Ui.G("SplasLoading");
@@ -153,7 +153,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J7_Settings_SizedTweenedAndHomeGoesToMenu()
+	public void Settings_SizedTweenedAndHomeGoesToMenu()
 	{
 		Play.Start("Menu", () => Screen.SetResolution(1920, 1080, true));
 		Play.Do("wait 2.5", "click SettingsBtn", "wait 2.5");
@@ -168,7 +168,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J8_Mute_SpriteFlipsSavedAndVolumeFollows()
+	public void Mute_SpriteFlipsSavedAndVolumeFollows()
 	{
 		Play.Start("settingsnew", () => PlayerPrefs.SetString("muteonabt", "true"));
 		Play.Do("wait 0.1");
@@ -188,7 +188,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J16_AdsStart_InitializedOnceWithAndroidId()
+	public void AdsStart_InitializedOnceWithAndroidId()
 	{
 		typeof(Advertisement).GetProperty("isInitialized").SetValue(null, false);
 		Play.Start("Menu");
@@ -198,7 +198,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J17_GameServices_SignInSetsFlagAndAchievementsCheckRuns()
+	public void GameServices_SignInSetsFlagAndAchievementsCheckRuns()
 	{
 		GSConfig.isSignG = false;
 		Play.Start("Menu", () => PlayerPrefs.SetInt(GameEnums.TotalUnlockedLevs, 4));

@@ -1,4 +1,4 @@
-// J31-J39: scripts that no scene loads, in scenes built here the way the example builds them.
+// Scripts that no scene loads, in scenes built here the way the example builds them.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -23,7 +23,7 @@ public class OlderScriptsTests
 	}
 
 	[Fact]
-	public void J31_Player_TorquesGearsCameraPauseAndEnds()
+	public void Player_TorquesGearsCameraPauseAndEnds()
 	{
 		player p = null;
 		WheelCollider[] w = new WheelCollider[4];
@@ -102,7 +102,7 @@ public class OlderScriptsTests
 	}
 
 	[Fact]
-	public void J32_Moto_KeysGiveTorqueSteerFallsWithSpeed()
+	public void Moto_KeysGiveTorqueSteerFallsWithSpeed()
 	{
 		Play.Start(null);
 		GameObject bike = Scenes.Obj("bike", 100, 50, 0);
@@ -138,7 +138,7 @@ public class OlderScriptsTests
 	}
 
 	[Fact]
-	public void J33_Smooth_FollowsPlayerAndDrawsTimer()
+	public void Smooth_FollowsPlayerAndDrawsTimer()
 	{
 		Play.Start(null);
 		Transform cam = Scenes.MainCamera().transform;
@@ -155,7 +155,7 @@ public class OlderScriptsTests
 	}
 
 	[Fact]
-	public void J34_Multitouch1_TexturesAndKeysSetFlags()
+	public void Multitouch1_TexturesAndKeysSetFlags()
 	{
 		Play.Start(null);
 		multitouch1 m = Scenes.Obj("controls").AddComponent<multitouch1>();
@@ -190,7 +190,7 @@ public class OlderScriptsTests
 	}
 
 	[Fact]
-	public void J35_Multi_WheelTurnsAndButtonsSetFlags()
+	public void Multi_WheelTurnsAndButtonsSetFlags()
 	{
 		Play.Start(null);
 		Scenes.MainCamera();
@@ -221,7 +221,7 @@ public class OlderScriptsTests
 	}
 
 	[Fact]
-	public void J36_Swipe_MovesGearByDirection()
+	public void Swipe_MovesGearByDirection()
 	{
 		GUITexture gear = null;
 		Play.Scene("swipe", () =>
@@ -243,7 +243,7 @@ public class OlderScriptsTests
 	}
 
 	[Fact]
-	public void J37_Drag_FollowsPointerAndMarksHits()
+	public void Drag_FollowsPointerAndMarksHits()
 	{
 		Play.Start(null);
 		Scenes.MainCamera();
@@ -263,7 +263,7 @@ public class OlderScriptsTests
 	}
 
 	[Fact]
-	public void J38_SpinColliderOffScrollingTexture()
+	public void SpinColliderOffScrollingTexture()
 	{
 		Play.Start(null);
 		carRevolveAnim spinY = Scenes.Obj("a").AddComponent<carRevolveAnim>(), spinZ = Scenes.Obj("b").AddComponent<carRevolveAnim>();
@@ -299,7 +299,7 @@ public class OlderScriptsTests
 	}
 
 	[Fact]
-	public void J39_ImageEffects_SetMaterialAndBlit()
+	public void ImageEffects_SetMaterialAndBlit()
 	{
 		Texture2D ramp = new Texture2D(256, 1);
 		Effect<ColorCorrectionEffect>(e => e.textureRamp = ramp, m => Assert.Equal(ramp, m.GetTexture("_RampTex")));

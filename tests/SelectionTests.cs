@@ -8,7 +8,7 @@ public class SelectionTests
 	static float X(string name) { return Play.Find(name).transform.position.x; }
 
 	[Fact]
-	public void J9_BusPicker_PagesRowAndRoutesButtons()
+	public void BusPicker_PagesRowAndRoutesButtons()
 	{
 		SelectCar.clickCount = 0;
 		Play.Start("TruckSelection");
@@ -48,7 +48,7 @@ public class SelectionTests
 	}
 
 	[Fact]
-	public void J10_SecondBusPicker_PagesRowBy50()
+	public void SecondBusPicker_PagesRowBy50()
 	{
 		SelectCar1.clickCount = 0;
 		Build("Picker", () =>
@@ -96,7 +96,7 @@ public class SelectionTests
 	}
 
 	[Fact]
-	public void J11_BusChoice_FollowsPageAndGoesOn()
+	public void BusChoice_FollowsPageAndGoesOn()
 	{
 		Assert.Equal("truck1", Pick(1, 0));
 		Assert.Equal("Loading", Application.loadedLevelName);
@@ -143,7 +143,7 @@ public class SelectionTests
 	}
 
 	[Fact]
-	public void J12_LevelChoice_UnlockedShownAndLoads()
+	public void LevelChoice_UnlockedShownAndLoads()
 	{
 		Levelselection.cameFromLevelCompeter = false;
 		Play.Start("world1", () => PlayerPrefs.SetInt(GameEnums.TotalUnlockedLevs, 3));
@@ -200,7 +200,7 @@ public class SelectionTests
 	}
 
 	[Fact]
-	public void J13_PagedLevelChoice_ArrowsStopAtEnds()
+	public void PagedLevelChoice_ArrowsStopAtEnds()
 	{
 		LEVELSELECTION s = Paged(5);
 		Play.Do("wait 0.5");

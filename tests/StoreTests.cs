@@ -24,7 +24,7 @@ public class StoreTests
 	static List<GooglePurchase> Owned(string sku) { return new List<GooglePurchase> { new GooglePurchase { productId = Sku + sku } }; }
 
 	[Fact]
-	public void J14_Store_SizedTweenedOwnedFadedHomeToMenu()
+	public void Store_SizedTweenedOwnedFadedHomeToMenu()
 	{
 		Play.Start("Store", () => { Screen.SetResolution(1920, 1080, true); PlayerPrefs.SetString(GameEnums.NoAdsDone, "true"); });
 		Play.Do("wait 2.5");
@@ -54,7 +54,7 @@ public class StoreTests
 	}
 
 	[Fact]
-	public void J15_InAppPurchases_InventoryAskedOwnedSkuUnlocks()
+	public void InAppPurchases_InventoryAskedOwnedSkuUnlocks()
 	{
 		AndroidInApps shop = Shop();
 		Assert.Contains("queryInventorySucceededEvent. total purchases: 0, total skus: 4", Play.Output);
